@@ -1,0 +1,931 @@
+using System.Runtime.CompilerServices;
+using System.Security;
+
+internal partial class Module {
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern int rand();
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HBRUSH__* CreateSolidBrush(uint p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern double sin(double p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern double cos(double p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern double tan(double p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HPEN__* CreatePen(int p0, int p1, uint p2);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern double fabs(double p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern int abs(int p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int AlphaBlend(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, int p8, int p9, _BLENDFUNCTION p10);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Rectangle(HDC__* p0, int p1, int p2, int p3, int p4);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int LineTo(HDC__* p0, int p1, int p2);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int MoveToEx(HDC__* p0, int p1, int p2, tagPOINT* p3);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Pie(HDC__* p0, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Arc(HDC__* p0, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Polygon(HDC__* p0, tagPOINT* p1, int p2);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Polyline(HDC__* p0, tagPOINT* p1, int p2);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Ellipse(HDC__* p0, int p1, int p2, int p3, int p4);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe void* SelectObject(HDC__* p0, void* p1);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HBITMAP__* CreateCompatibleBitmap(HDC__* p0, int p1, int p2);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HDC__* CreateCompatibleDC(HDC__* p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe void* GetStockObject(int p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HFONT__* CreateFontA(int p0, int p1, int p2, int p3, int p4, uint p5, uint p6, uint p7, uint p8, uint p9, uint p10, uint p11, uint p12, sbyte* p13);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int lstrlenA(sbyte* p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int TextOutA(HDC__* p0, int p1, int p2, sbyte* p3, int p4);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe uint SetTextColor(HDC__* p0, uint p1);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern short GetKeyState(int p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int ScreenToClient(HWND__* p0, tagPOINT* p1);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int GetCursorPos(tagPOINT* p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int DefWindowProcA(HWND__* p0, uint p1, uint p2, int p3);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int ChangeDisplaySettingsA(_devicemodeA* p0, uint p1);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int ShowWindow(HWND__* p0, int p1);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int MoveWindow(HWND__* p0, int p1, int p2, int p3, int p4, int p5);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int SetWindowLongA(HWND__* p0, int p1, int p2);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int KillTimer(HWND__* p0, uint p1);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int SetBkMode(HDC__* p0, int p1);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe void* LoadImageA(HINSTANCE__* p0, sbyte* p1, uint p2, int p3, int p4, uint p5);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HDC__* GetDC(HWND__* p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern uint GetTickCount();
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void srand(uint p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void PostQuitMessage(int p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int DispatchMessageA(tagMSG* p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int GetMessageA(tagMSG* p0, HWND__* p1, uint p2, uint p3);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HWND__* CreateWindowExA(uint p0, sbyte* p1, sbyte* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe ushort RegisterClassA(tagWNDCLASSA* p0);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void ji();
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void jj();
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void jk();
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int PlaySoundA(sbyte* p0, HINSTANCE__* p1, uint p2);
+[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern uint _WinMainCRTStartup();
+
+/// <summary>
+/// Float wrappers over the double C functions, so fl can call tan on a float value.
+/// </summary>
+public static float fabsf(float _X) => (float)fabs(_X);
+public static float tanf(float _X) => (float)tan((double)_X);
+public static float abs(float _X) => fabsf(_X);
+public static float tan(float _X) => tanf(_X);
+
+/// <summary>
+/// Fills the lookup tables. cos and sin have 513 entries, and index n stands for angle (n -
+/// 128)/256 * pi. Index 128 is therefore angle 0, and the range runs from -pi/2 to 3*pi/2. a4num
+/// rows hold 101 entries built from two mirrored half-tables. Entry 50 is written by both loops,
+/// and the second write is the one that stays. slope is tan(h) * 81.4874 / 2, rounded. For example,
+/// h = 1.0 gives about 63.5, so slope is 63 and a4num[0][0] = 193.
+/// </summary>
+public static unsafe void fl(Ce_industry.Ce_math *a) { int slope; float hanzin; int n = 0; while (n < 513) { a->cos[n] = (float)cos((float)(n - 128) / 256.0 * 3.14159); n++; } n = 0; while (n < 513) { a->sin[n] = (float)sin((float)(n - 128) / 256.0 * 3.14159); n++; } n = 0; while (n < 51) { hanzin = (float)(50.0 - n) * 0.02f; slope = (int)(tan(hanzin) * 81.4874 / 2 + 0.5); a->a4num[0][n] = 256 - slope; a->a4num[1][n] = slope; a->a4num[2][n] = slope + 128; a->a4num[3][n] = 384 - slope; n++; } n = 0; while (n < 51) { hanzin = n * 0.02f; slope = (int)(tan(hanzin) * 81.4874 / 2 + 0.5); a->a4num[0][n + 50] = slope + 256; a->a4num[1][n + 50] = 512 - slope; a->a4num[2][n + 50] = 128 - slope; a->a4num[3][n + 50] = slope + 384; n++; } var heikin = 0; n = 0; while (n <= 512) { heikin += n * (n + 256) / 256; a->binukeri[n] = heikin; n++; } n = 0; while (n <= 512) { a->binuchika[n] = a->binukeri[n] / (float)heikin; n++; } }
+
+public static unsafe void fn(Ce_industry* a) { }
+
+/// <summary>
+/// Creates count solid brushes in consecutive slots, starting at the first free one. The colours
+/// run evenly from c1 to c2, with each channel truncated to an integer. Example: red from 0 to 255
+/// over 3 brushes gives 0, 127, 255. Each slot is marked used by setting inix to 99. A count of 0
+/// creates nothing but still returns the start slot.
+/// </summary>
+public static unsafe short fo(Ce_industry* a, int count, uint c1, uint c2) { int n; int start = gi(a); if (count == 1) { a->brushes[start] = CreateSolidBrush(c1); a->inix[start] = 99; return (short)start; } else { short red1 = (byte)c1, green1 = (byte)((ushort)c1 >> 8), blue1 = (byte)(c1 >> 16), red2 = (byte)c2, green2 = (byte)((ushort)c2 >> 8), blue2 = (byte)(c2 >> 16); n = 0; for (int steps = count; n < steps; n++) { a->brushes[start + n] = CreateSolidBrush((byte)(red1 + (red2 - red1) * n / (steps - 1)) | (uint)((byte)(green1 + (green2 - green1) * n / (steps - 1))) << 8 | (uint)((byte)(blue1 + (blue2 - blue1) * n / (steps - 1))) << 16); a->inix[start + n] = 99; } return (short)start; } }
+
+/// <summary>
+/// Pen version of fo. It interpolates width from size_1 to size_2 as well as colour. bakending
+/// records the width, and a nonzero entry is what marks a slot used for gj. A pen stored with width
+/// 0 therefore leaves its slot looking free.
+/// </summary>
+public static unsafe short fp(Ce_industry* a, int count, int size_1, int size_2, uint c1, uint c2) { int n, start = gj(a), red1 = (byte)c1, green1 = (byte)((ushort)c1 >> 8), blue1 = (byte)(c1 >> 16), red2 = (byte)c2, green2 = (byte)((ushort)c2 >> 8), blue2 = (byte)(c2 >> 16); if (count == 1) { a->pens[start] = CreatePen(0, size_1, (byte)red1 | (uint)((byte)green1) << 8 | (uint)((byte)blue1) << 16); a->bakending[start] = (sbyte)size_1; return (short)start; } else { n = 0; for (int steps = count; n < steps; n++) { a->pens[start + n] = CreatePen(0, size_1 + (size_2 - size_1) * n / (steps - 1), (byte)(red1 + (red2 - red1) * n / (steps - 1)) | (uint)(byte)(green1 + (green2 - green1) * n / (steps - 1)) << 8 | (uint)(byte)(blue1 + (blue2 - blue1) * n / (steps - 1)) << 16); a->bakending[start + n] = (sbyte)(size_1 + (size_2 - size_1) * n / steps); } return (short)start; } }
+
+/// <summary>
+/// Waits on the flash flag so the clocks do not move while fv is drawing, then advances levels 0
+/// through 6 by one tick. The flag is a plain field, not a lock, so this ordering holds only when
+/// both sides run on the same loop.
+/// </summary>
+public static unsafe void fq(Ce_industry* a) { while (a->flash == 1) { } a->flash = 1; fq(a, (short)0, (short)6); a->flash = 0; }
+
+/// <summary>
+/// Eases from s2 toward s1 as c goes from 0 to mc, using shape gpt. gpt 0, or s1 equal to s2,
+/// returns s1 without touching mc. Otherwise mc must not be zero. Shapes 2 to 4 index nami[0] from
+/// 0 to 512, which needs 0 &lt;= c &lt;= mc. Shape 4 uses abs(c*1024/mc - 512), so it runs back and
+/// forth over the table and reaches its ends at c = 0 and c = mc.
+/// </summary>
+public static unsafe short fs(Ce_industry* a, short gpt, short c, short mc, short s1, short s2) { if (gpt == 0 || s1 == s2) return s1; else switch (gpt - 1) {case 0: return (short)(s2 - (s2 - s1) * c / mc); case 1: return (short)(s2 - (s2 - s1) * a->nami[0][c * 512 / mc]); case 2: return (short)(s1 + (s2 - s1) * a->nami[0][(mc - c) * 512 / mc]); case 3: return (short)(s2 - (s2 - s1) * a->nami[0][abs(c * 1024 / mc - 512)]); default: return 0; } }
+
+/// <summary>
+/// Stores a unit without the now_count limit check that fy has. It starts at now + wait and ends at
+/// now + wait + count, and returns the slot used.
+/// </summary>
+public static unsafe short ft(Ce_industry* b, short b_paturn, short x, short y, short mx, short my, short a, short ma, short r1, short r2, short s1, short s2, short c_paturn, short count, short wait, short level) { short slot = he(b, level); b->unit2[level][slot].patu[0] = b_paturn; b->unit2[level][slot].p1x = x; b->unit2[level][slot].p1y = y; b->unit2[level][slot].mx = mx; b->unit2[level][slot].my = my; b->unit2[level][slot].a = a; b->unit2[level][slot].ma = ma; b->unit2[level][slot].r = r1; b->unit2[level][slot].mr = r2; b->unit2[level][slot].p3 = s1; b->unit2[level][slot].p4 = s2; b->unit2[level][slot].patu[1] = c_paturn; b->unit2[level][slot].createtime = b->now_time[level] + wait; b->unit2[level][slot].lifetime = b->now_time[level] + wait + count; return slot; }
+
+/// <summary>
+/// Moves from p2 toward p1 as menori2 goes from 0 to 1.
+/// </summary>
+public static unsafe short fu(Ce_industry* a, short p1, short p2) => (short)(p2 - (p2 - p1) * a->menori2);
+
+/// <summary>
+/// Draws every unit of levels first_level to finish_level that is active now, meaning createtime
+/// &lt;= now_time &lt; lifetime. For each unit it sets draw_hazimari to the ticks left and
+/// unit_count to the unit's full duration before calling fw. When touchlist[level] is above zero,
+/// every unit of the level is drawn that many times, and touchzan numbers the pass from 1 upward.
+/// Otherwise a single pass runs with touchzan 0. The flash flag is held for the whole call so fq
+/// cannot advance the clocks mid-draw.
+/// </summary>
+public static unsafe void fv(Ce_industry* a, HDC__ **hdc, int first_level, int finish_level) { while (a->flash == 1) { } a->flash = 1; for (int level = first_level; level <= finish_level; level++) { a->touchnow_level = (short)level; short index; if (a->touchlist[level] <= 0) { a->touchzan = 0; for (index = 0; index < 500; index++) if (a->unit2[level][index].createtime <= a->now_time[level] && a->unit2[level][index].lifetime > a->now_time[level]) {a->draw_hazimari = (short)(a->unit2[level][index].lifetime - a->now_time[level]); a->unit_count = (short)(a->unit2[level][index].lifetime - a->unit2[level][index].createtime); fw(a, hdc, &a->unit2[level][index]); } } else { a->touchzan = 1; for (var pass = 0; pass < a->touchlist[level]; pass++) { for (index = 0; index < 500; index++) if (a->unit2[level][index].createtime <= a->now_time[level] && a->unit2[level][index].lifetime > a->now_time[level]) {a->draw_hazimari = (short)(a->unit2[level][index].lifetime - a->now_time[level]); a->unit_count = (short)(a->unit2[level][index].lifetime - a->unit2[level][index].createtime); fw(a, hdc, &a->unit2[level][index]); } a->touchzan = (short)(a->touchzan+1); } } } a->flash = 0; }
+
+/// <summary>
+/// Makes two memory DCs and bitmaps the size of the region, with bfDC as the working copy and bf2DC
+/// as the scratch layer for hg. Each call makes new objects and replaces the stored handles.
+/// </summary>
+public static unsafe void fx(Ce_industry* a, HDC__ **hdc, int x1, int y1, int x2, int y2) { a->bfDC = CreateCompatibleDC(*hdc); a->bf2DC = CreateCompatibleDC(*hdc); a->bfBMP = CreateCompatibleBitmap(*hdc, x2-x1, y2-y1); a->bf2BMP = CreateCompatibleBitmap(*hdc, x2-x1, y2-y1); SelectObject(a->bfDC, a->bfBMP); SelectObject(a->bf2DC, a->bf2BMP); }
+
+/// <summary>
+/// Stores a unit with a second angle pair (ma2, r2). It does nothing when now_count for the level
+/// is 500 or more. The unit starts after wait ticks and lasts count ticks.
+/// </summary>
+public static unsafe void fy(Ce_industry* b, short b_paturn, short x, short y, short mx, short my, short a, short ma, short r1, short r2, short m_a, short m_ma, short s1, short s2, short c_paturn, short count, short wait, short level) { if (b->now_count[level] >= 500) return; short slot = he(b, level); b->unit2[level][slot].patu[0] = b_paturn; b->unit2[level][slot].p1x = x; b->unit2[level][slot].p1y = y; b->unit2[level][slot].mx = mx; b->unit2[level][slot].my = my; b->unit2[level][slot].a = a; b->unit2[level][slot].ma = ma; b->unit2[level][slot].r = r1; b->unit2[level][slot].mr = r2; b->unit2[level][slot].p3 = s1; b->unit2[level][slot].p4 = s2; b->unit2[level][slot].patu[1] = c_paturn; b->unit2[level][slot].createtime = b->now_time[level] + wait; b->unit2[level][slot].lifetime = b->now_time[level] + wait + count; b->unit2[level][slot].ma2 = m_a; b->unit2[level][slot].r2 = m_ma; }
+
+/// <summary>
+/// Builds fd_pt gradients of gra_pt brushes each, fd_pt * gra_pt in total. Gradient n runs between
+/// colours that move from c1→c3 and c2→c4. With fd_pt 1, only c1 and c2 are used. The returned
+/// start is valid as one block only if the slots after the first free one are also free, because
+/// each fo call takes the next free slot.
+/// </summary>
+public static unsafe short fz(Ce_industry* a, int gra_pt, int fd_pt, uint c1, uint c2, uint c3, uint c4) { int n, red1, green1, blue1, red2, green2, blue2; short start = gi(a); int fromRed1 = (byte)c1, fromGreen1 = (byte)((ushort)c1 >> 8), fromBlue1 = (byte)(c1 >> 16), fromRed2 = (byte)c2, fromGreen2 = (byte)((ushort)c2 >> 8), fromBlue2 = (byte)(c2 >> 16); int toRed1 = (byte)c3, toGreen1 = (byte)((ushort)c3 >> 8), toBlue1 = (byte)(c3 >> 16), toRed2 = (byte)c4, toGreen2 = (byte)((ushort)c4 >> 8), toBlue2 = (byte)(c4 >> 16); for (n = 0; n < fd_pt; n++) { if (fd_pt > 1) { red1 = fromRed1 + (toRed1 - fromRed1) * n / (fd_pt - 1); green1 = fromGreen1 + (toGreen1 - fromGreen1) * n / (fd_pt - 1); blue1 = fromBlue1 + (toBlue1 - fromBlue1) * n / (fd_pt - 1); red2 = fromRed2 + (toRed2 - fromRed2) * n / (fd_pt - 1); green2 = fromGreen2 + (toGreen2 - fromGreen2) * n / (fd_pt - 1); blue2 = fromBlue2 + (toBlue2 - fromBlue2) * n / (fd_pt - 1); } else { red1 = fromRed1; green1 = fromGreen1; blue1 = fromBlue1; red2 = fromRed2; green2 = fromGreen2; blue2 = fromBlue2; } fo(a, gra_pt, (byte)red1 | (uint)((byte)green1) << 8 | (uint)((byte)blue1) << 16, (byte)red2 | (uint)((byte)green2) << 8 | (uint)((byte)blue2) << 16); } return start; }
+
+/// <summary>
+/// Selects one entry of colour set c_p into the DC, plus a null object on the other side. Stock
+/// object 5 is NULL_BRUSH for outline sets, and 8 is NULL_PEN for filled sets. The entry is paturn
+/// + zzzzz + (int)(count * menori) * paturn2, so menori must keep count * menori within the set.
+/// </summary>
+public static unsafe void gc(Ce_industry* a, HDC__ **hdc, short c_p, short c, short mc, short zzzzz) { if (a->colp[c_p].no == 0) { SelectObject(*hdc, GetStockObject(5)); SelectObject(*hdc, a->pens[a->colp[c_p].paturn + zzzzz + (int)(a->colp[c_p].count * a->menori) * a->colp[c_p].paturn2]); } else { SelectObject(*hdc, GetStockObject(8)); SelectObject(*hdc, a->brushes[a->colp[c_p].paturn + zzzzz + (int)(a->colp[c_p].count * a->menori) * a->colp[c_p].paturn2]); } }
+
+public static unsafe void gd(Ce_industry* a, int x1, int y1, int x2, int y2) { a->x1_ = x1; a->y1_ = y1; a->x2_ = x2; a->y2_ = y2; }
+
+/// <summary>
+/// Pen version of fz. Pen sizes move from s1→s3 and s2→s4 alongside the colours. It returns the
+/// first slot of a run of fd_pt * gra_pt pens when the slots after it are free.
+/// </summary>
+public static unsafe short gg(Ce_industry* a, int gra_pt, int fd_pt, uint c1, int s1, uint c2, int s2, uint c3, int s3, uint c4, int s4) { int n, red1, green1, blue1, size1, red2, green2, blue2, size2; int start = gj(a); int fromRed1 = (byte)c1, fromGreen1 = (byte)((ushort)c1 >> 8), fromBlue1 = (byte)(c1 >> 16), fromRed2 = (byte)c2, fromGreen2 = (byte)((ushort)c2 >> 8), fromBlue2 = (byte)(c2 >> 16); int toRed1 = (byte)c3, toGreen1 = (byte)((ushort)c3 >> 8), toBlue1 = (byte)(c3 >> 16), toRed2 = (byte)c4, toGreen2 = (byte)((ushort)c4 >> 8), toBlue2 = (byte)(c4 >> 16); for (n = 0; n < fd_pt; n++) { if (fd_pt > 1) { red1 = fromRed1 + (toRed1 - fromRed1) * n / (fd_pt - 1); green1 = fromGreen1 + (toGreen1 - fromGreen1) * n / (fd_pt - 1); blue1 = fromBlue1 + (toBlue1 - fromBlue1) * n / (fd_pt - 1); size1 = s1 + (s3 - s1) * n / (fd_pt - 1); red2 = fromRed2 + (toRed2 - fromRed2) * n / (fd_pt - 1); green2 = fromGreen2 + (toGreen2 - fromGreen2) * n / (fd_pt - 1); blue2 = fromBlue2 + (toBlue2 - fromBlue2) * n / (fd_pt - 1); size2 = s2 + (s4 - s2) * n / (fd_pt - 1); } else { red1 = fromRed1; green1 = fromGreen1; blue1 = fromBlue1; size1 = s1; red2 = fromRed2; green2 = fromGreen2; blue2 = fromBlue2; size2 = s2; } fp(a, gra_pt, size1, size2, (byte)red1 | (uint)((byte)green1) << 8 | (uint)((byte)blue1) << 16, (byte)red2 | (uint)((byte)green2) << 8 | (uint)((byte)blue2) << 16); } return (short)start; }
+
+/// <summary>
+/// The clip rectangle must be stored with gd before the buffers are made, because hg tests against
+/// it.
+/// </summary>
+public static unsafe void gh(Ce_industry* a, HDC__ **hdc, int x1, int y1, int x2, int y2) { gd(a, x1, y1, x2, y2); fx(a, hdc, x1, y1, x2, y2); }
+
+/// <summary>
+/// Scans for the first brush slot with inix 0. The scan has no upper bound, so at least one free
+/// slot must exist or it runs past the table.
+/// </summary>
+public static unsafe short gi(Ce_industry* a) { int index = 0; while (a->inix[index] != 0) index++; return (short)index; }
+
+/// <summary>
+/// Scans for the first pen slot with a zero width in bakending. Like gi, it needs a free slot to
+/// exist.
+/// </summary>
+public static unsafe short gj(Ce_industry* a) { int index = 0; while (a->bakending[index] != 0) index++; return (short)index; }
+
+/// <summary>
+/// Clears units and counters for levels 1 to 6 only. Level 0 is left as it is.
+/// </summary>
+public static unsafe void gk(Ce_industry* a) { for (int level = 1; level <= 6; level++) { for (int index = 0; index < 500; index++) {a->unit2[level][index].createtime = 0; a->unit2[level][index].lifetime = 0; } a->now_count[level] = 0; } }
+
+/// <summary>
+/// Turns off all 256 colour sets and all 128 touch entries.
+/// </summary>
+public static unsafe void gl(Ce_industry* a) { int index; for (int n = 0; n < 256; n++) a->colp[n].onoff = 0; for (index = 0; index < 128; index++) a->touchnow[index].no = 0; }
+
+/// <summary>
+/// Frees every pen and brush slot for gi and gj. The GDI objects themselves are not deleted here.
+/// </summary>
+public static unsafe void gm(Ce_industry* a) { int index; for (int n = 0; n < 256; n++) a->bakending[n] = 0; for (index = 0; index < 256; index++) a->inix[index] = 0; }
+
+/// <summary>
+/// Returns the pen width for a unit at its current age. Elapsed time is lifetime - createtime -
+/// (lifetime - now), which equals now - createtime, measured on the clock of touchnow_level. fv
+/// sets that level before drawing, so this must be called from inside fv's pass. Example: with
+/// count 10, a duration of 100 and 50 ticks elapsed, the step is 10 * 50 / 100 = 5. That step is
+/// multiplied by paturn2 and added to paturn. Brush entries (no == 1) give width 0.
+/// </summary>
+public static unsafe short gp(Ce_industry* a, Ce_industry.Cunit* z_unit) { int width = a->colp[z_unit->patu[1]].no == 1 ? 0 : (int)a->bakending[a->colp[z_unit->patu[1]].paturn + a->colp[z_unit->patu[1]].count * (z_unit->lifetime - z_unit->createtime - (z_unit->lifetime - a->now_time[a->touchnow_level])) / (z_unit->lifetime - z_unit->createtime) * a->colp[z_unit->patu[1]].paturn2]; return (short)width; }
+
+/// <summary>
+/// Four-value form of ft. It does not check now_count, and it returns the slot.
+/// </summary>
+public static unsafe short gq(Ce_industry* b, short b_paturn, short x, short y, short mx, short my, short a, short ma, short r1, short r2, short m_a, short m_ma, short s1, short s2, short s3, short s4, short c_paturn, short count, short wait, short level) { short slot = he(b, level); b->unit2[level][slot].patu[0] = b_paturn; b->unit2[level][slot].p1x = x; b->unit2[level][slot].p1y = y; b->unit2[level][slot].mx = mx; b->unit2[level][slot].my = my; b->unit2[level][slot].a = a; b->unit2[level][slot].ma = ma; b->unit2[level][slot].r = r1; b->unit2[level][slot].mr = r2; b->unit2[level][slot].p3 = s1; b->unit2[level][slot].p4 = s2; b->unit2[level][slot].p5 = s3; b->unit2[level][slot].p6 = s4; b->unit2[level][slot].patu[1] = c_paturn; b->unit2[level][slot].createtime = b->now_time[level] + wait; b->unit2[level][slot].lifetime = count + b->now_time[level] + wait; b->unit2[level][slot].ma2 = m_a; b->unit2[level][slot].r2 = m_ma; return slot; }
+
+/// <summary>
+/// Same as fy, with two extra points p5 and p6. It also gives the unit a random createtime2 from 0
+/// to 127, so units made together differ.
+/// </summary>
+public static unsafe void gr(Ce_industry* b, short b_paturn, short x, short y, short mx, short my, short a, short ma, short r1, short r2, short m_a, short m_ma, short s1, short s2, short s3, short s4, short c_paturn, short count, short wait, short level) { if (b->now_count[level] >= 500) return; short slot = he(b, level); b->unit2[level][slot].patu[0] = b_paturn; b->unit2[level][slot].p1x = x; b->unit2[level][slot].p1y = y; b->unit2[level][slot].mx = mx; b->unit2[level][slot].my = my; b->unit2[level][slot].a = a; b->unit2[level][slot].ma = ma; b->unit2[level][slot].r = r1; b->unit2[level][slot].mr = r2; b->unit2[level][slot].p3 = s1; b->unit2[level][slot].p4 = s2; b->unit2[level][slot].p5 = s3; b->unit2[level][slot].p6 = s4; b->unit2[level][slot].patu[1] = c_paturn; b->unit2[level][slot].createtime = b->now_time[level] + wait; b->unit2[level][slot].lifetime = b->now_time[level] + count + wait; b->unit2[level][slot].ma2 = m_a; b->unit2[level][slot].r2 = m_ma; b->unit2[level][slot].createtime2 = (short)(rand() % 128); }
+
+/// <summary>
+/// Stores a four-corner unit with a separate angle pair per corner. The pairs reuse fields: a/r for
+/// corner 1, ma/mr for 2, a2/r3 for 3 and a3/mr2 for 4. The drawing code must read them in the same
+/// way.
+/// </summary>
+public static unsafe void gs(Ce_industry* a, short b_paturn, short x1, short y1, short x2, short y2, short x3, short y3, short x4, short y4, short ax1, short ay1, short ax2, short ay2, short ax3, short ay3, short ax4, short ay4, short mx, short my, short c_paturn, short count, short wait, short level) { if (a->now_count[level] >= 500) return; short slot = he(a, level); a->unit2[level][slot].patu[0] = b_paturn; a->unit2[level][slot].p1x = x1; a->unit2[level][slot].p1y = y1; a->unit2[level][slot].p2x = x2; a->unit2[level][slot].p2y = y2; a->unit2[level][slot].p3x = x3; a->unit2[level][slot].p3y = y3; a->unit2[level][slot].p4x = x4; a->unit2[level][slot].p4y = y4; a->unit2[level][slot].mx = mx; a->unit2[level][slot].my = my; a->unit2[level][slot].a = ax1; a->unit2[level][slot].r = ay1; a->unit2[level][slot].ma = ax2; a->unit2[level][slot].mr = ay2; a->unit2[level][slot].a2 = ax3; a->unit2[level][slot].r3 = ay3; a->unit2[level][slot].a3 = ax4; a->unit2[level][slot].mr2 = ay4; a->unit2[level][slot].patu[1] = c_paturn; a->unit2[level][slot].createtime = a->now_time[level] + wait; a->unit2[level][slot].lifetime = a->now_time[level] + wait + count; }
+
+public static unsafe void gt(Ce_industry* a, short b_paturn, short x1, short y1, short x2, short y2, short x3, short y3, short x4, short y4, short mx, short my, short c_paturn, short count, short wait, short level) { if (a->now_count[level] >= 500) return; short slot = he(a, level); a->unit2[level][slot].patu[0] = b_paturn; a->unit2[level][slot].p1x = x1; a->unit2[level][slot].p1y = y1; a->unit2[level][slot].p2x = x2; a->unit2[level][slot].p2y = y2; a->unit2[level][slot].p3x = x3; a->unit2[level][slot].p3y = y3; a->unit2[level][slot].p4x = x4; a->unit2[level][slot].p4y = y4; a->unit2[level][slot].mx = mx; a->unit2[level][slot].my = my; a->unit2[level][slot].patu[1] = c_paturn; a->unit2[level][slot].createtime = a->now_time[level] + wait; a->unit2[level][slot].lifetime = a->now_time[level] + wait + count; }
+
+/// <summary>
+/// Same as gt, plus a random createtime2 from 0 to 127.
+/// </summary>
+public static unsafe void gu(Ce_industry* a, short b_paturn, short x1, short y1, short x2, short y2, short x3, short y3, short x4, short y4, short mx, short my, short c_paturn, short count, short wait, short level) { if (a->now_count[level] >= 500) return; short slot = he(a, level); a->unit2[level][slot].patu[0] = b_paturn; a->unit2[level][slot].p1x = x1; a->unit2[level][slot].p1y = y1; a->unit2[level][slot].p2x = x2; a->unit2[level][slot].p2y = y2; a->unit2[level][slot].p3x = x3; a->unit2[level][slot].p3y = y3; a->unit2[level][slot].p4x = x4; a->unit2[level][slot].p4y = y4; a->unit2[level][slot].mx = mx; a->unit2[level][slot].my = my; a->unit2[level][slot].patu[1] = c_paturn; a->unit2[level][slot].createtime = a->now_time[level] + wait; a->unit2[level][slot].lifetime = a->now_time[level] + wait + count; a->unit2[level][slot].createtime2 = (short)(rand() % 128); }
+
+/// <summary>
+/// Packs four points, each with angle, step, radius and radius step, into the unit's fields. The
+/// mapping is not uniform: point 3's step goes to createtime2 and point 4's to ma4. patu[0] is not
+/// written here, so the slot keeps its earlier shape value.
+/// </summary>
+public static unsafe void gv(Ce_industry* a, short b_paturn, short x1, short y1, short a1, short ma1, short r1, short ar1, short x2, short y2, short a2, short ma2, short r2, short ar2, short x3, short y3, short a3, short ma3, short r3, short ar3, short x4, short y4, short a4, short ma4, short r4, short ar4, short mx, short my, short c_paturn, short count, short wait, short level) { if (a->now_count[level] >= 500) return; short slot = he(a, level); a->unit2[level][slot].p1x = x1; a->unit2[level][slot].p1y = y1; a->unit2[level][slot].a = a1; a->unit2[level][slot].ma2 = ma1; a->unit2[level][slot].r = r1; a->unit2[level][slot].p3 = ar1; a->unit2[level][slot].p2x = x2; a->unit2[level][slot].p2y = y2; a->unit2[level][slot].ma = a2; a->unit2[level][slot].r2 = ma2; a->unit2[level][slot].mr = r2; a->unit2[level][slot].p4 = ar2; a->unit2[level][slot].p3x = x3; a->unit2[level][slot].p3y = y3; a->unit2[level][slot].a2 = a3; a->unit2[level][slot].createtime2 = ma3; a->unit2[level][slot].r3 = r3; a->unit2[level][slot].p5 = ar3; a->unit2[level][slot].p4x = x4; a->unit2[level][slot].p4y = y4; a->unit2[level][slot].a3 = a4; a->unit2[level][slot].ma4 = ma4; a->unit2[level][slot].mr2 = r4; a->unit2[level][slot].p6 = ar4; a->unit2[level][slot].patu[1] = c_paturn; a->unit2[level][slot].createtime = a->now_time[level] + wait; a->unit2[level][slot].lifetime = a->now_time[level] + wait + count; a->unit2[level][slot].mx = mx; a->unit2[level][slot].my = my; }
+
+public static unsafe void gx(Ce_industry* a) { int n = 0; while (n < 4) { a->m1point[n] = 0; a->m2point[n] = 0; a->m3point[n] = 0; a->m4point[n] = 0; a->m5point[n] = 0; a->m6point[n] = 0; n++; } a->m7point = 0; a->m8point = 0; a->xpoint = 0; a->ypoint = 0; a->m13 = 0; a->m14 = 0; }
+
+public static unsafe void gy(Ce_industry* a, int pointa) { int line = 0; while (line < 3) { int n = 0; while (n < 4) { a->points[pointa].line[line].f1[n] = 0; a->points[pointa].line[line].f2[n] = 0; a->points[pointa].line[line].f3[n] = 0; a->points[pointa].line[line].f4[n] = 0; a->points[pointa].line[line].f5[n] = 0; a->points[pointa].line[line].f6[n] = 0; n++; } a->points[pointa].line[line].mx = 0; a->points[pointa].line[line].my = 0; a->points[pointa].line[line].r = 0; a->points[pointa].line[line].mr = 0; a->points[pointa].line[line].ma = 0; a->points[pointa].line[line].a = 0; line++; } }
+
+/// <summary>
+/// Creates `units` units from template pointa. Each field is line[0] + rand() % (line[2] + 1) +
+/// line[1] * unit / units. line[0] is the base value, line[2] adds random jitter from 0 up to
+/// line[2], and line[1] is spread across the batch. Example: with line[1] = 100 and units = 4, the
+/// spread adds 25, 50, 75 and 100. A line[2] value of -1 makes the modulo divide by zero, so jitter
+/// values must be 0 or more. gx clears the staging fields once, not between units. Every field is
+/// rewritten on each pass anyway.
+/// </summary>
+public static unsafe void gz(Ce_industry* a, int pointa, int units, int create_level) { gx(a); for (var unit = 1; unit <= units; unit++) { var n = 0; while (n < 4) { a->m1point[n] = (short)(a->points[pointa].line[0].f1[n] + rand() % (a->points[pointa].line[2].f1[n] + 1) + a->points[pointa].line[1].f1[n] * unit / units); a->m2point[n] = (short)(a->points[pointa].line[0].f2[n] + rand() % (a->points[pointa].line[2].f2[n] + 1) + a->points[pointa].line[1].f2[n] * unit / units); a->m3point[n] = (short)(a->points[pointa].line[0].f3[n] + rand() % (a->points[pointa].line[2].f3[n] + 1) + a->points[pointa].line[1].f3[n] * unit / units); a->m4point[n] = (short)(a->points[pointa].line[0].f4[n] + rand() % (a->points[pointa].line[2].f4[n] + 1) + a->points[pointa].line[1].f4[n] * unit / units); a->m5point[n] = (short)(a->points[pointa].line[0].f5[n] + rand() % (a->points[pointa].line[2].f5[n] + 1) + a->points[pointa].line[1].f5[n] * unit / units); a->m6point[n] = (short)(a->points[pointa].line[0].f6[n] + rand() % (a->points[pointa].line[2].f6[n] + 1) + a->points[pointa].line[1].f6[n] * unit / units); n++; } a->m7point = (short)(a->points[pointa].line[0].mx + rand() % (a->points[pointa].line[2].mx + 1) + a->points[pointa].line[1].mx * unit / units); a->m8point = (short)(a->points[pointa].line[0].my + rand() % (a->points[pointa].line[2].my + 1) + a->points[pointa].line[1].my * unit / units); a->xpoint = a->points[pointa].line[0].r + rand() % (a->points[pointa].line[2].r + 1) + a->points[pointa].line[1].r * unit / units; a->ypoint = a->points[pointa].line[0].mr + rand() % (a->points[pointa].line[2].mr + 1) + a->points[pointa].line[1].mr * unit / units; a->m13 = (short)(a->points[pointa].line[0].ma + rand() % (a->points[pointa].line[2].ma + 1) + a->points[pointa].line[1].ma * unit / units); a->m14 = (short)(a->points[pointa].line[0].a + rand() % (a->points[pointa].line[2].a + 1) + a->points[pointa].line[1].a * unit / units); gw(a, create_level); } }
+
+/// <summary>
+/// Like fo, but it writes at slot pointa instead of searching, and it overwrites whatever is there.
+/// </summary>
+public static unsafe void ha(Ce_industry* a, int pointa, int count, uint c1, uint c2) { int n, steps; int start = pointa; if (count == 1) { a->brushes[start] = CreateSolidBrush(c1); a->inix[start] = 99; } else { short blue1, green1; short red1 = (byte)c1; green1 = (byte)((ushort)c1 >> 8); blue1 = (byte)(c1 >> 16); short blue2, green2; short red2 = (byte)c2; green2 = (byte)((ushort)c2 >> 8); blue2 = (byte)(c2 >> 16); n = 0; for (steps = count; n < steps; n++) { a->brushes[n + start] = CreateSolidBrush((byte)(red1 + (red2 - red1) * n / (steps - 1)) | (uint)((byte)(green1 + (green2 - green1) * n / (steps - 1))) << 8 | (uint)((byte)(blue1 + (blue2 - blue1) * n / (steps - 1))) << 16); a->inix[n + start] = 99; } } }
+
+/// <summary>
+/// Like fp, but it writes at slot pointa instead of searching.
+/// </summary>
+public static unsafe void hb(Ce_industry* a, int pointa, int count, uint c1, int size_1, uint c2, int size_2) { int n, steps; int start = pointa; int blue1, green1; int red1 = (byte)c1; green1 = (byte)((ushort)c1 >> 8); blue1 = (byte)(c1 >> 16); int blue2, green2; int red2 = (byte)c2; green2 = (byte)((ushort)c2 >> 8); blue2 = (byte)(c2 >> 16); if (count == 1) { a->pens[start] = CreatePen(0, size_1, (byte)red1 | (uint)((byte)green1) << 8 | (uint)((byte)blue1) << 16); a->bakending[start] = (sbyte)size_1; } else { n = 0; for (steps = count; n < steps; n++) { a->pens[n + start] = CreatePen(0, size_1 + (size_2 - size_1) * n / (steps - 1), (byte)(red1 + (red2 - red1) * n / (steps - 1)) | (uint)(byte)(green1 + (green2 - green1) * n / (steps - 1)) << 8 | (uint)(byte)(blue1 + (blue2 - blue1) * n / (steps - 1)) << 16); a->bakending[n + start] = (sbyte)(size_1 + (size_2 - size_1) * n / steps); } } }
+
+public static unsafe void hc(Ce_industry* a, short count, short renge) { a->count = count; a->count2 = count; a->renge = renge; }
+
+public static unsafe void hd(Ce_industry* a, short level, short gra_pt) { a->touchlist[level] = gra_pt; }
+
+/// <summary>
+/// Finds a slot for a new unit at this level. It scans round-robin from point[level] and skips
+/// slots whose lifetime is still at or after now_time. It makes at most 499 steps. If every slot is
+/// busy, it returns the slot where the scan stopped, and the caller overwrites that live unit. The
+/// cursor stays on the returned slot. Once the caller gives that slot a future lifetime, the next
+/// call steps past it.
+/// </summary>
+public static unsafe short he(Ce_industry* a, short level) { short tries = 499; while (a->unit2[level][a->point[level]].lifetime >= a->now_time[level] && tries > 0) { a->point[level]++; if (a->point[level] >= 500) a->point[level] = 0; tries--; } short slot = a->point[level]; return slot; }
+
+/// <summary>
+/// Advances now_time for levels l1 to l2 inclusive. Level 0 also counts the shared count down by
+/// one per tick and stops at 0.
+/// </summary>
+public static unsafe void fq(Ce_industry* a, short l1, short l2) { for (var level = l1; level <= l2; level++) {if (level == 0) a->count -= (short)(a->count > 0 ? 1 : 0);a->now_time[level]++; } }
+
+public static unsafe void hf(Ce_industry* a, HDC__ **hdc, short x1, short y1, short x2, short y2) { }
+
+/// <summary>
+/// Fades the clipped region. Nothing is drawn when ge reports no overlap between dest and the area
+/// set by gd. The brush rectangle is ORed onto the screen with SRCPAINT. The pen rectangle is ORed
+/// into the bfDC copy, and that copy is then ANDed onto the screen with SRCAND. Rectangle excludes
+/// its right and bottom edges, so it gets one extra pixel to cover the whole blit. When a tile grid
+/// is attached, the area is marked changed so it gets copied later.
+/// </summary>
+public static unsafe void hg(Ce_industry* a, HDC__ **hdc, short alpha_p) { if (ge(a, a->dest, *(tagRECT*)&a->x1_) == 0) return; SelectObject(a->bf2DC, a->bmbrushes[alpha_p]); SelectObject(a->bf2DC, GetStockObject(8)); Rectangle(a->bf2DC, 0, 0, a->dest.right - a->dest.left+1, a->dest.bottom - a->dest.top+1); BitBlt(*hdc, a->dest.left, a->dest.top, a->dest.right - a->dest.left, a->dest.bottom - a->dest.top, a->bf2DC, 0, 0, 15597702); SelectObject(a->bf2DC, a->bmpens[alpha_p]); Rectangle(a->bf2DC, 0, 0, a->dest.right - a->dest.left+1, a->dest.bottom - a->dest.top+1); BitBlt(a->bfDC, 0, 0, a->dest.right - a->dest.left, a->dest.bottom - a->dest.top, a->bf2DC, 0, 0, 15597702); BitBlt(*hdc, a->dest.left, a->dest.top, a->dest.right - a->dest.left, a->dest.bottom - a->dest.top, a->bfDC, 0, 0, 8913094); if (a->bmdevicepointon != 0) {ja(a->bmdevicepoint, a->dest.left, a->dest.top, a->dest.right, a->dest.bottom); } }
+
+/// <summary>
+/// Ends all units of levels 1 to 6 by setting their lifetime to 0. This also makes every slot free
+/// for he.
+/// </summary>
+public static unsafe void hh(Ce_industry* a) { for (var level = 1; level <= 6; level++) for (var index = 0; index < 500; index++) a->unit2[level][index].lifetime = 0; }
+
+public static unsafe void hi(Ce_industry* a, Cj_industry* j_industry) { a->bmdevicepointon = 1; a->bmdevicepoint = j_industry; }
+
+public static unsafe void hk(Cf_industry* a) { }
+
+/// <summary>
+/// Fills entries nom1 to nom2 by linear steps from the given start values to the end values. nom2
+/// must be greater than nom1, because a span of 0 divides by zero.
+/// </summary>
+public static unsafe void hl(Cf_industry* a, short nom1, short nom2, short sx1, short sx2, short sy1, short sy2, short sa1, short sa2) { short span = (short)(nom2 - nom1); for (short n = 0; n <= span; n++) hl(a, (short)(nom1 + n), (short)((sx2 - sx1) * n / span + sx1), (short)((sy2 - sy1) * n / span + sy1), (short)((sa2 - sa1) * n / span + sa1)); }
+
+/// <summary>
+/// Returns the first colour entry that is not in use. The scan has no bound, so a free entry must
+/// exist.
+/// </summary>
+public static unsafe short hp(Cf_industry* a) { short index = 0; while (a->MONEYcolor[index].onoff == 1) { index++; } short free = index; return free; }
+
+public static unsafe void hr(Cf_industry* a) => a->MONEYnow = 0;
+
+/// <summary>
+/// Walks the colour entries from cursor MONEYnow and returns the next one in use whose levels
+/// match. A lv1 or lv2 of 0 matches any level. The cursor persists between calls, so hr must reset
+/// it before each new scan. When it reaches 256, the call returns false and sets the output to 0.
+/// </summary>
+public static unsafe bool hs(Cf_industry* a, short* unit_pointa, byte lv1, byte lv2) { while (true) { if (a->MONEYnow >= 256) {*unit_pointa = 0; return false;} else if (a->MONEYcolor[a->MONEYnow].onoff == 1 && (lv1 == 0 || lv1 == a->MONEYcolor[a->MONEYnow].level) && (lv2 == 0 || lv2 == a->MONEYcolor[a->MONEYnow].level2)) { *unit_pointa = a->MONEYnow; a->MONEYnow++; return true; } else a->MONEYnow++; } }
+
+/// <summary>
+/// Interpolates between p2 (at count 0) and p1 (at count_max). A count_max of 0 is treated as 1,
+/// and a negative count is treated as 0. Type 0 always returns p1. Type 2 is a V shape that is p1
+/// at both ends and p2 at the midpoint. Example: with count_max 100, count 25 and count 75 both
+/// give p2 + (p1 - p2) / 2. Types 3 and 4 read sinparsent at an index up to 512, so count must not
+/// exceed count_max.
+/// </summary>
+public static unsafe short ht(Cf_industry* a, short p1, short p2, short count, short count_max, sbyte type) { if (count_max == 0) count_max = 1; if (count < 0) count = 0; switch (type) { case 0: return p1; case 1: return (short)((p1 - p2) * count / count_max + p2); case 2: if (count * 2 > count_max) return (short)((p1 - p2) * (count * 2 - count_max) / count_max + p2); else return (short)((p1 - p2) * (count_max - count * 2) / count_max + p2); case 3: return (short)(a->sinparsent[count * 512 / count_max] * (p1 - p2) + p2); case 4: return (short)(a->sinparsent[(count_max - count) * 512 / count_max] * (p2 - p1) + p1); default: return 0; } }
+
+public static unsafe void ig(Cf_industry* a, Cj_industry* j_indus) { a->bmdevicepointon = 1; a->bmdevicepoint = j_indus; }
+
+public static unsafe void ii(Cf_industry* a, HDC__ **buffer_dc) { a->bf3DC = buffer_dc; }
+
+/// <summary>
+/// Reads the left mouse button (key code 1). Shifting right by one drops GetKeyState's toggle bit,
+/// so the result is nonzero only while the button is held. key_shot is 1 for just the first call of
+/// each press, and key_down stays 1 for as long as the button is held.
+/// </summary>
+public static void move_key() { key_shot = 0; if (GetKeyState(1) >> 1 != 0) { if (key_check == 0) { key_check = 1; key_shot = 1; } key_down = 1; } else { key_check = 0; key_down = 0; } }
+
+/// <summary>
+/// Runs once per tick. in_mcount counts down only while there is no game over, and the next phase
+/// starts when it reaches 0.
+/// </summary>
+public static void enemy_move() { enemy_move_check(); back_move_check(); now_warning = now_warning - (now_warning > 0 ? 1 : 0); in_mcount = in_mcount - (gameover_check == 0 ? 1 : 0); if (in_mcount <= 0) start_phase(); }
+
+public static void create_stages() { }
+
+/// <summary>
+/// The entry_pt and entry_bkpt calls that follow are attached to pattern `number`, starting again
+/// from position 0.
+/// </summary>
+public static void entry_pt_start(int number) { set_pt_number = number; set_pt_count = 0; }
+
+public static void create_paturn() { }
+
+/// <summary>
+/// Builds every enemy type, pattern and stage. Each entry_pt_start begins a pattern, and the calls
+/// after it fill that pattern, so the order of calls matters.
+/// </summary>
+public static void create_enemys() {
+entry_enemy(1, 0, 1, 0); entry_enemy(5, 0, 1, 0); entry_enemy(6, 0, 1, 0); entry_enemy(9, 0, 0, 0); entry_enemy(7, 0, 0, 0); entry_enemy(8, 0, 0, 0);
+entry_enemy(4, -50, 1, 0); entry_enemy(3, 0, 1, 0); entry_enemy(10, 1, 0, -40); entry_enemy(11, 1, 0, 0); entry_enemy(2, 0, 1, 0); entry_enemy(12, 1, 0, 0);
+
+entry_pt_start(55); entry_pt(6, 0, 20);
+entry_pt_start(56); entry_pt(6, 0, 8); entry_pt(6, 0, 20);
+entry_pt_start(57); entry_pt(6, 0, 8); entry_pt(6, 0, 8); entry_pt(6, 0, 20);
+entry_pt_start(58); entry_pt(6, 0, 40); entry_pt(6, 0, 20);
+entry_pt_start(59); entry_pt(6, 0, 8); entry_pt(6, 0, 32); entry_pt(6, 0, 8); entry_pt(6, 0, 20);
+entry_pt_start(81); entry_pt(6, 0, 8); entry_pt(6, 0, 8); entry_pt(6, 0, 24); entry_pt(6, 0, 8); entry_pt(6, 0, 8); entry_pt(6, 0, 20);
+entry_pt_start(50); entry_pt(5, 0, 20);
+entry_pt_start(51); entry_pt(5, 0, 8); entry_pt(5, 0, 20);
+entry_pt_start(52); entry_pt(5, 0, 8); entry_pt(5, 0, 8); entry_pt(5, 0, 20);
+entry_pt_start(53); entry_pt(5, 0, 40); entry_pt(5, 0, 20);
+entry_pt_start(54); entry_pt(5, 0, 8); entry_pt(5, 0, 32); entry_pt(5, 0, 8); entry_pt(5, 0, 20);
+entry_pt_start(80); entry_pt(5, 0, 8); entry_pt(5, 0, 8); entry_pt(5, 0, 24); entry_pt(5, 0, 8); entry_pt(5, 0, 8); entry_pt(5, 0, 20);
+entry_pt_start(1); entry_pt(1, 0, 20);
+entry_pt_start(2); entry_pt(1, 0, 20); entry_pt(1, 0, 20);
+entry_pt_start(3); entry_pt(1, 0, 20); entry_pt(1, 0, 20); entry_pt(1, 0, 20);
+entry_pt_start(4); entry_pt(1, 0, 90); entry_pt(1, 0, 20);
+entry_pt_start(5); entry_pt(1, 0, 20); entry_pt(1, 0, 70); entry_pt(1, 0, 20); entry_pt(1, 0, 20);
+entry_pt_start(72); entry_pt(1, 0, 20); entry_pt(1, 0, 20); entry_pt(1, 0, 50); entry_pt(1, 0, 20); entry_pt(1, 0, 20); entry_pt(1, 0, 20);
+entry_pt_start(21); entry_pt(10, 0, 20);
+entry_pt_start(22); entry_pt(10, 0, 20); entry_pt(10, 0, 20);
+entry_pt_start(23); entry_pt(10, 0, 20); entry_pt(10, 0, 20); entry_pt(10, 0, 20);
+entry_pt_start(24); entry_pt(1, 0, 20); entry_pt(11, 0, 20); entry_pt(11, 0, 20);
+entry_pt_start(11); entry_pt(2, 150, 20);
+entry_pt_start(13); entry_pt(2, 140, 20); entry_pt(2, 0, 20);
+entry_pt_start(15); entry_pt(2, 130, 20); entry_pt(2, 150, 20); entry_pt(2, 10, 20);
+entry_pt_start(12); entry_pt(2, 70, 20);
+entry_pt_start(14); entry_pt(2, 60, 20); entry_pt(2, 80, 20);
+entry_pt_start(16); entry_pt(2, 50, 20); entry_pt(2, 70, 20); entry_pt(2, 90, 20);
+entry_pt_start(17); entry_pt(2, 150, 60); entry_pt(2, 50, 20);
+entry_pt_start(18); entry_pt(2, 90, 60); entry_pt(2, 150, 60); entry_pt(2, 50, 20);
+entry_pt_start(73); entry_pt(2, 140, 20); entry_pt(2, 0, 40); entry_pt(2, 40, 20); entry_pt(2, 60, 20);
+entry_pt_start(74); entry_pt(2, 80, 20); entry_pt(2, 100, 40); entry_pt(2, 140, 20); entry_pt(2, 0, 40); entry_pt(2, 40, 20); entry_pt(2, 60, 20);
+entry_pt_start(41); entry_pt(4, 0, 20);
+entry_pt_start(43); entry_pt(4, 0, 20); entry_pt(4, 0, 20);
+entry_pt_start(45); entry_pt(4, 0, 20); entry_pt(4, 0, 20); entry_pt(4, 0, 20);
+entry_pt_start(47); entry_pt(4, 0, 60); entry_pt(4, 0, 20);
+entry_pt_start(48); entry_pt(4, 0, 20); entry_pt(4, 0, 50); entry_pt(4, 0, 20); entry_pt(4, 0, 20);
+entry_pt_start(77); entry_pt(4, 0, 20); entry_pt(4, 0, 20); entry_pt(4, 0, 40); entry_pt(4, 0, 20); entry_pt(4, 0, 20); entry_pt(4, 0, 20);
+entry_pt_start(31); entry_pt(3, 90, 20);
+entry_pt_start(33); entry_pt(3, 80, 20); entry_pt(3, 100, 20);
+entry_pt_start(35); entry_pt(3, 70, 20); entry_pt(3, 90, 20); entry_pt(3, 110, 20);
+entry_pt_start(32); entry_pt(3, 30, 20);
+entry_pt_start(34); entry_pt(3, 20, 20); entry_pt(3, 40, 20);
+entry_pt_start(36); entry_pt(3, 10, 20); entry_pt(3, 30, 20); entry_pt(3, 50, 20);
+entry_pt_start(37); entry_pt(3, 90, 60); entry_pt(3, 30, 20);
+entry_pt_start(75); entry_pt(3, 80, 20); entry_pt(3, 100, 40); entry_pt(3, 20, 20); entry_pt(3, 40, 20);
+entry_pt_start(38); entry_pt(3, 30, 60); entry_pt(3, 90, 60); entry_pt(3, 30, 20);
+entry_pt_start(76); entry_pt(3, 20, 20); entry_pt(3, 40, 40); entry_pt(3, 80, 20); entry_pt(3, 100, 40); entry_pt(3, 20, 20); entry_pt(3, 40, 20);
+entry_pt_start(25); entry_pt(12, 10, 20);
+entry_pt_start(26); entry_pt(12, 0, 20); entry_pt(12, 20, 20);
+entry_pt_start(27); entry_pt(12, 110, 20); entry_pt(12, 10, 20); entry_pt(12, 30, 20);
+entry_pt_start(28); entry_pt(12, 70, 20);
+entry_pt_start(29); entry_pt(12, 60, 20); entry_pt(12, 80, 20);
+entry_pt_start(30); entry_pt(12, 50, 20); entry_pt(12, 70, 20); entry_pt(12, 90, 20);
+entry_pt_start(61); entry_pt(7, 0, 20);
+entry_pt_start(62); entry_pt(8, 0, 20);
+entry_pt_start(63); entry_pt(9, 0, 20);
+entry_pt_start(67); entry_pt(7, 0, 20); entry_pt(7, 0, 20); entry_pt(7, 0, 20);
+entry_pt_start(68); entry_pt(8, 0, 20); entry_pt(8, 0, 20); entry_pt(8, 0, 20);
+entry_pt_start(69); entry_pt(9, 0, 20); entry_pt(9, 0, 20); entry_pt(9, 0, 20);
+entry_pt_start(65); entry_pt(7, 0, 60); entry_pt(8, 0, 0); entry_pt(9, 0, 60); entry_pt(7, 0, 20);
+entry_pt_start(66); entry_pt(7, 0, 20); entry_pt(7, 0, 40); entry_pt(8, 0, 0); entry_pt(9, 0, 20); entry_pt(8, 0, 0); entry_pt(9, 0, 40); entry_pt(7, 0, 20); entry_pt(7, 0, 20);
+entry_pt_start(78); entry_pt(7, 0, 20); entry_pt(7, 0, 20); entry_pt(7, 0, 20); entry_pt(8, 0, 0); entry_pt(9, 0, 20); entry_pt(8, 0, 0); entry_pt(9, 0, 20); entry_pt(8, 0, 0); entry_pt(9, 0, 20); entry_pt(7, 0, 20); entry_pt(7, 0, 20); entry_pt(7, 0, 20);
+entry_pt_start(64); entry_pt(7, 0, 0); entry_pt(8, 0, 0); entry_pt(9, 0, 20);
+entry_pt_start(79); entry_pt(7, 0, 0); entry_pt(8, 0, 0); entry_pt(9, 0, 20); entry_pt(7, 0, 0); entry_pt(8, 0, 0); entry_pt(9, 0, 20); entry_pt(7, 0, 0); entry_pt(8, 0, 0); entry_pt(9, 0, 20);
+
+// These patterns use entry_bkpt. Some of their numbers, 11 to 18, also appear among the entry_pt
+// patterns above.
+entry_pt_start(7); entry_bkpt(3, 20);
+entry_pt_start(8); entry_bkpt(3, 20); entry_bkpt(3, 20);
+entry_pt_start(9); entry_bkpt(3, 20); entry_bkpt(3, 20); entry_bkpt(3, 20);
+entry_pt_start(10); entry_bkpt(4, 20);
+entry_pt_start(11); entry_bkpt(4, 20); entry_bkpt(4, 20);
+entry_pt_start(12); entry_bkpt(4, 20); entry_bkpt(4, 20); entry_bkpt(4, 20);
+entry_pt_start(13); entry_bkpt(5, 20);
+entry_pt_start(14); entry_bkpt(5, 20); entry_bkpt(5, 20);
+entry_pt_start(15); entry_bkpt(5, 20); entry_bkpt(5, 20); entry_bkpt(5, 20);
+entry_pt_start(1); entry_bkpt(1, 20);
+entry_pt_start(2); entry_bkpt(1, 20); entry_bkpt(1, 20);
+entry_pt_start(3); entry_bkpt(1, 20); entry_bkpt(1, 20); entry_bkpt(1, 20);
+entry_pt_start(4); entry_bkpt(2, 20);
+entry_pt_start(5); entry_bkpt(2, 20); entry_bkpt(2, 20);
+entry_pt_start(6); entry_bkpt(2, 20); entry_bkpt(2, 20); entry_bkpt(2, 20);
+entry_pt_start(16); entry_bkpt(6, 20);
+entry_pt_start(17); entry_bkpt(6, 20); entry_bkpt(6, 20);
+entry_pt_start(18); entry_bkpt(6, 20); entry_bkpt(6, 20); entry_bkpt(6, 20);
+entry_pt_start(23); entry_bkpt(7, 20);
+entry_pt_start(20); entry_bkpt(8, 20);
+
+// Each stage is a run of entry_newphase blocks. The lines and background lines after a phase
+// belong to that phase until the next one begins.
+entry_stage(1, 2);
+entry_newphase(1250);
+entry_newline(142, 285, 1); entry_comeenemy(1, 100); entry_comeenemy(2, 100);
+entry_newline(142, 285, 1); entry_comeenemy(21, 100); entry_comeenemy(22, 100); entry_comeenemy(23, 100);
+entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(0, 100);
+entry_newphase(1250);
+entry_newline(142, 285, 1); entry_comeenemy(1, 50); entry_comeenemy(2, 50); entry_comeenemy(22, 50);
+entry_newline(142, 285, 1); entry_comeenemy(2, 100); entry_comeenemy(24, 100);
+entry_newbgline(50, 100); entry_comeback(4, 100); entry_newbgline(50, 100); entry_comeback(2, 100); entry_newbgline(50, 100); entry_comeback(6, 100);
+entry_newphase(320);
+entry_newline(95, 185, 1); entry_comeenemy(0, 100);
+entry_newline(95, 185, 1); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(4, 100); entry_newbgline(50, 100); entry_comeback(2, 100); entry_newbgline(50, 100); entry_comeback(6, 100);
+entry_newphase(1250);
+entry_newline(20, 40, 1); entry_comeenemy(23, 100);
+entry_newline(142, 285, 1); entry_comeenemy(11, 50); entry_comeenemy(12, 50);
+entry_newbgline(50, 100); entry_comeback(3, 100); entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(1, 100);
+entry_newphase(1250);
+entry_newline(142, 285, 1); entry_comeenemy(22, 100); entry_comeenemy(11, 100); entry_comeenemy(12, 100);
+entry_newline(142, 285, 1); entry_comeenemy(22, 100); entry_comeenemy(11, 100); entry_comeenemy(12, 100);
+entry_newbgline(50, 100); entry_comeback(2, 100); entry_newbgline(50, 100); entry_comeback(3, 100); entry_newbgline(50, 100); entry_comeback(5, 100);
+entry_newphase(320);
+entry_newline(135, 255, 1); entry_comeenemy(0, 100);
+entry_newline(95, 175, 1); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(2, 100); entry_newbgline(50, 100); entry_comeback(3, 100); entry_newbgline(50, 100); entry_comeback(5, 100);
+entry_newphase(1250);
+entry_newline(142, 285, 1); entry_comeenemy(12, 50); entry_comeenemy(11, 50); entry_comeenemy(2, 50); entry_comeenemy(4, 50);
+entry_newline(142, 285, 1); entry_comeenemy(21, 100); entry_comeenemy(22, 100); entry_comeenemy(23, 100);
+entry_newbgline(50, 100); entry_comeback(6, 100); entry_newbgline(50, 100); entry_comeback(2, 100); entry_newbgline(50, 100); entry_comeback(3, 100);
+entry_newphase(1250);
+entry_newline(142, 285, 1); entry_comeenemy(22, 100); entry_comeenemy(24, 100); entry_comeenemy(4, 100); entry_comeenemy(11, 100); entry_comeenemy(12, 100);
+entry_newline(142, 285, 1); entry_comeenemy(22, 200); entry_comeenemy(4, 100); entry_comeenemy(2, 100); entry_comeenemy(11, 100); entry_comeenemy(12, 100);
+entry_newbgline(50, 100); entry_comeback(3, 100); entry_newbgline(0, 0); entry_comeback(4, 100); entry_newbgline(50, 100); entry_comeback(2, 100);
+// The last phase of each stage has a length of 99999.
+entry_newphase(99999);
+entry_newline(142, 285, 1); entry_comeenemy(4, 100); entry_comeenemy(2, 100);
+entry_newline(142, 285, 1); entry_comeenemy(4, 100); entry_comeenemy(2, 100);
+entry_newbgline(50, 100); entry_comeback(3, 100); entry_comeback(4, 100);
+entry_newbgline(50, 100); entry_comeback(3, 100); entry_comeback(4, 100);
+entry_newbgline(50, 100); entry_comeback(3, 100); entry_comeback(4, 100);
+
+entry_stage(2, 3);
+entry_newphase(1250);
+entry_newline(183, 366, 2); entry_comeenemy(27, 100); entry_comeenemy(30, 100);
+entry_newline(183, 366, 2); entry_comeenemy(14, 100); entry_comeenemy(13, 100); entry_comeenemy(17, 100);
+entry_newline(183, 366, 2); entry_comeenemy(25, 100); entry_comeenemy(28, 100);
+entry_newbgline(50, 100); entry_comeback(4, 100); entry_newbgline(50, 100); entry_comeback(2, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(1, 100);
+entry_newphase(1250);
+entry_newline(183, 366, 2); entry_comeenemy(17, 100); entry_comeenemy(14, 100); entry_comeenemy(13, 100);
+entry_newline(183, 366, 2); entry_comeenemy(26, 100); entry_comeenemy(29, 100);
+entry_newline(183, 366, 2); entry_comeenemy(14, 100); entry_comeenemy(13, 100); entry_comeenemy(17, 100);
+entry_newbgline(50, 100); entry_comeback(3, 100); entry_newbgline(50, 100); entry_comeback(6, 100); entry_newbgline(50, 100); entry_comeback(1, 100); entry_newbgline(50, 100); entry_comeback(4, 100);
+entry_newphase(320);
+entry_newline(170, 340, 2); entry_comeenemy(0, 100);
+entry_newline(170, 340, 2); entry_comeenemy(0, 100);
+entry_newline(170, 340, 2); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(3, 100); entry_newbgline(50, 100); entry_comeback(6, 100); entry_newbgline(50, 100); entry_comeback(1, 100); entry_newbgline(50, 100); entry_comeback(4, 100);
+entry_newphase(1250);
+entry_newline(183, 366, 1); entry_comeenemy(4, 100); entry_comeenemy(2, 100);
+entry_newline(183, 366, 1); entry_comeenemy(22, 200);
+entry_newline(183, 366, 1); entry_comeenemy(2, 100); entry_comeenemy(4, 100);
+entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(0, 0); entry_comeback(7, 100); entry_newbgline(0, 0); entry_comeback(7, 100); entry_newbgline(50, 100); entry_comeback(5, 100);
+entry_newphase(160);
+entry_newline(40, 1, 1); entry_comeenemy(0, 100);
+entry_newline(40, 1, 1); entry_comeenemy(0, 100);
+entry_newline(40, 1, 1); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(9, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(9, 100);
+entry_newphase(480);
+entry_newline(50, 100, 1); entry_comeenemy(2, 100);
+entry_newline(50, 100, 1); entry_comeenemy(2, 100);
+entry_newline(50, 100, 1); entry_comeenemy(2, 100);
+entry_newbgline(50, 100); entry_comeback(9, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(9, 100);
+entry_newphase(1250);
+entry_newline(183, 366, 1); entry_comeenemy(27, 50); entry_comeenemy(30, 50); entry_comeenemy(4, 100); entry_comeenemy(14, 50); entry_comeenemy(13, 50);
+entry_newline(183, 366, 1); entry_comeenemy(26, 50); entry_comeenemy(29, 50); entry_comeenemy(2, 100); entry_comeenemy(12, 50); entry_comeenemy(11, 50);
+entry_newline(183, 366, 1); entry_comeenemy(25, 50); entry_comeenemy(28, 50); entry_comeenemy(4, 100); entry_comeenemy(14, 50); entry_comeenemy(13, 50);
+entry_newbgline(50, 100); entry_comeback(9, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(9, 100);
+entry_newphase(320);
+entry_newline(135, 255, 1); entry_comeenemy(0, 100);
+entry_newline(135, 255, 1); entry_comeenemy(0, 100);
+entry_newline(135, 255, 1); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(9, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(5, 100); entry_newbgline(50, 100); entry_comeback(9, 100);
+entry_newphase(1250);
+entry_newline(183, 366, 2); entry_comeenemy(37, 50); entry_comeenemy(33, 50); entry_comeenemy(34, 50);
+entry_newline(183, 366, 2); entry_comeenemy(26, 50); entry_comeenemy(29, 50);
+entry_newline(183, 366, 2); entry_comeenemy(37, 50); entry_comeenemy(33, 50); entry_comeenemy(34, 50);
+entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(0, 100);
+entry_newphase(366);
+entry_newline(0, 1, 2); entry_comeenemy(0, 50);
+entry_newline(0, 1, 2); entry_comeenemy(0, 50);
+entry_newline(0, 1, 2); entry_comeenemy(0, 50);
+entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(0, 100);
+entry_newphase(320);
+entry_newline(0, 1, 2); entry_comeenemy(32, 50);
+entry_newline(0, 1, 2); entry_comeenemy(31, 50);
+entry_newline(0, 1, 2); entry_comeenemy(31, 50);
+entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(0, 100);
+entry_newphase(1250);
+entry_newline(183, 366, 2); entry_comeenemy(37, 100); entry_comeenemy(35, 100); entry_comeenemy(36, 100); entry_comeenemy(26, 75); entry_comeenemy(29, 75);
+entry_newline(183, 366, 2); entry_comeenemy(31, 100); entry_comeenemy(32, 100); entry_comeenemy(33, 100); entry_comeenemy(34, 100); entry_comeenemy(26, 100); entry_comeenemy(29, 100);
+entry_newline(183, 366, 2); entry_comeenemy(37, 100); entry_comeenemy(35, 100); entry_comeenemy(36, 100); entry_comeenemy(26, 75); entry_comeenemy(29, 75);
+entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(3, 100); entry_newbgline(50, 100); entry_comeback(3, 100); entry_newbgline(50, 100); entry_comeback(8, 100);
+entry_newphase(366);
+entry_newline(0, 1, 2); entry_comeenemy(0, 50);
+entry_newline(0, 1, 2); entry_comeenemy(0, 50);
+entry_newline(0, 1, 2); entry_comeenemy(0, 50);
+entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(0, 100);
+entry_newphase(320);
+entry_newline(0, 1, 2); entry_comeenemy(31, 50);
+entry_newline(0, 1, 2); entry_comeenemy(31, 50);
+entry_newline(0, 1, 2); entry_comeenemy(32, 50);
+entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(8, 100); entry_newbgline(50, 100); entry_comeback(0, 100);
+entry_newphase(99999);
+entry_newline(183, 366, 2); entry_comeenemy(11, 75); entry_comeenemy(12, 75); entry_comeenemy(13, 75); entry_comeenemy(14, 75); entry_comeenemy(37, 100); entry_comeenemy(35, 100); entry_comeenemy(36, 100);
+entry_newline(183, 366, 2); entry_comeenemy(11, 75); entry_comeenemy(12, 75); entry_comeenemy(13, 75); entry_comeenemy(14, 75); entry_comeenemy(37, 100); entry_comeenemy(35, 100); entry_comeenemy(36, 100);
+entry_newline(183, 366, 2); entry_comeenemy(11, 75); entry_comeenemy(12, 75); entry_comeenemy(13, 75); entry_comeenemy(14, 75); entry_comeenemy(37, 100); entry_comeenemy(35, 100); entry_comeenemy(36, 100);
+entry_newbgline(50, 100); entry_comeback(9, 100); entry_comeback(7, 100);
+entry_newbgline(50, 100); entry_comeback(9, 100); entry_comeback(7, 100);
+entry_newbgline(50, 100); entry_comeback(9, 100); entry_comeback(7, 100);
+entry_newbgline(50, 100); entry_comeback(9, 100); entry_comeback(7, 100);
+
+entry_stage(3, 2);
+entry_newphase(1250);
+entry_newline(107, 213, 3); entry_comeenemy(11, 100); entry_comeenemy(13, 100); entry_comeenemy(12, 100); entry_comeenemy(14, 100);
+entry_newline(107, 213, 3); entry_comeenemy(25, 100); entry_comeenemy(26, 100); entry_comeenemy(27, 100); entry_comeenemy(28, 100); entry_comeenemy(29, 100); entry_comeenemy(30, 100);
+entry_newbgline(50, 100); entry_comeback(15, 100); entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(14, 100);
+entry_newphase(320);
+entry_newline(0, 1, 3); entry_comeenemy(27, 75); entry_comeenemy(30, 75);
+entry_newline(0, 1, 3); entry_comeenemy(27, 150); entry_comeenemy(30, 150);
+entry_newbgline(50, 100); entry_comeback(15, 100); entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(14, 100);
+entry_newphase(1250);
+entry_newline(107, 213, 3); entry_comeenemy(11, 100); entry_comeenemy(13, 100); entry_comeenemy(12, 100); entry_comeenemy(14, 100); entry_comeenemy(26, 100); entry_comeenemy(29, 100);
+entry_newline(107, 213, 3); entry_comeenemy(11, 100); entry_comeenemy(13, 100); entry_comeenemy(12, 100); entry_comeenemy(14, 100); entry_comeenemy(26, 100); entry_comeenemy(29, 100);
+entry_newbgline(50, 100); entry_comeback(11, 100); entry_newbgline(50, 100); entry_comeback(15, 100); entry_newbgline(50, 100); entry_comeback(10, 100);
+entry_newphase(320);
+entry_newline(135, 255, 3); entry_comeenemy(0, 100);
+entry_newline(135, 255, 3); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(11, 100); entry_newbgline(50, 100); entry_comeback(15, 100); entry_newbgline(50, 100); entry_comeback(10, 100);
+entry_newphase(1250);
+entry_newline(107, 213, 1); entry_comeenemy(13, 100); entry_comeenemy(14, 100); entry_comeenemy(17, 100); entry_comeenemy(22, 150);
+entry_newline(107, 213, 2); entry_comeenemy(13, 100); entry_comeenemy(14, 100); entry_comeenemy(17, 100); entry_comeenemy(26, 75); entry_comeenemy(29, 75);
+entry_newbgline(50, 100); entry_comeback(0, 100); entry_newbgline(50, 100); entry_comeback(11, 100); entry_newbgline(50, 100); entry_comeback(0, 100);
+entry_newphase(1250);
+entry_newline(107, 213, 1); entry_comeenemy(13, 100); entry_comeenemy(14, 100); entry_comeenemy(17, 100); entry_comeenemy(3, 150); entry_comeenemy(4, 150); entry_comeenemy(26, 150); entry_comeenemy(29, 150);
+entry_newline(107, 213, 2); entry_comeenemy(13, 100); entry_comeenemy(14, 100); entry_comeenemy(17, 100); entry_comeenemy(35, 100); entry_comeenemy(36, 100); entry_comeenemy(37, 100); entry_comeenemy(26, 150); entry_comeenemy(29, 150);
+entry_newbgline(50, 100); entry_comeback(14, 100); entry_newbgline(50, 100); entry_comeback(15, 100); entry_newbgline(50, 100); entry_comeback(14, 100);
+entry_newphase(320);
+entry_newline(135, 195, 1); entry_comeenemy(0, 100);
+entry_newline(135, 195, 2); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(14, 100); entry_newbgline(50, 100); entry_comeback(15, 100); entry_newbgline(50, 100); entry_comeback(14, 100);
+entry_newphase(1250);
+entry_newline(107, 213, 3); entry_comeenemy(25, 100); entry_comeenemy(26, 100); entry_comeenemy(27, 100); entry_comeenemy(28, 100); entry_comeenemy(29, 100); entry_comeenemy(30, 100);
+entry_newline(107, 213, 3); entry_comeenemy(45, 100); entry_comeenemy(47, 100);
+entry_newbgline(50, 100); entry_comeback(12, 100); entry_newbgline(50, 100); entry_comeback(11, 100); entry_newbgline(50, 100); entry_comeback(12, 100);
+entry_newphase(480);
+entry_newline(20, 60, 3); entry_comeenemy(45, 100);
+entry_newline(20, 60, 3); entry_comeenemy(45, 100);
+entry_newbgline(50, 100); entry_comeback(12, 100); entry_newbgline(50, 100); entry_comeback(11, 100); entry_newbgline(50, 100); entry_comeback(12, 100);
+entry_newphase(1250);
+entry_newline(107, 213, 3); entry_comeenemy(26, 75); entry_comeenemy(29, 75); entry_comeenemy(45, 150); entry_comeenemy(48, 150);
+entry_newline(107, 213, 3); entry_comeenemy(45, 150); entry_comeenemy(48, 150); entry_comeenemy(26, 75); entry_comeenemy(29, 75);
+entry_newbgline(0, 0); entry_comeback(13, 100); entry_newbgline(50, 100); entry_comeback(12, 100); entry_newbgline(0, 0); entry_comeback(13, 100);
+entry_newphase(320);
+entry_newline(80, 160, 3); entry_comeenemy(0, 75);
+entry_newline(80, 160, 3); entry_comeenemy(0, 100);
+entry_newbgline(0, 0); entry_comeback(13, 100); entry_newbgline(50, 100); entry_comeback(12, 100); entry_newbgline(0, 0); entry_comeback(13, 100);
+entry_newphase(99999);
+entry_newline(107, 213, 1); entry_comeenemy(3, 150); entry_comeenemy(4, 150); entry_comeenemy(13, 100); entry_comeenemy(14, 100); entry_comeenemy(17, 100);
+entry_newline(107, 213, 3); entry_comeenemy(45, 100); entry_comeenemy(48, 100); entry_comeenemy(13, 100); entry_comeenemy(14, 100); entry_comeenemy(17, 100);
+entry_newbgline(50, 100); entry_comeback(15, 100); entry_comeback(10, 50);
+entry_newbgline(50, 100); entry_comeback(15, 100); entry_comeback(10, 50);
+entry_newbgline(50, 100); entry_comeback(15, 100); entry_comeback(10, 50);
+
+entry_stage(4, 3);
+entry_newphase(1250);
+entry_newline(213, 426, 4); entry_comeenemy(53, 100); entry_comeenemy(51, 100);
+entry_newline(213, 426, 4); entry_comeenemy(53, 100); entry_comeenemy(51, 100);
+entry_newline(213, 426, 4); entry_comeenemy(53, 100); entry_comeenemy(51, 100);
+entry_newbgline(50, 100); entry_comeback(5, 50); entry_newbgline(50, 100); entry_comeback(2, 50); entry_newbgline(50, 100); entry_comeback(2, 50); entry_newbgline(50, 100); entry_comeback(5, 50);
+entry_newphase(1250);
+entry_newline(213, 426, 4); entry_comeenemy(53, 100); entry_comeenemy(52, 100);
+entry_newline(213, 426, 4); entry_comeenemy(53, 100); entry_comeenemy(52, 100);
+entry_newline(213, 426, 4); entry_comeenemy(53, 100); entry_comeenemy(52, 100);
+entry_newbgline(0, 0); entry_comeback(1, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newphase(160);
+entry_newline(0, 1, 4); entry_comeenemy(0, 100);
+entry_newline(0, 1, 4); entry_comeenemy(0, 100);
+entry_newline(0, 1, 4); entry_comeenemy(0, 100);
+entry_newbgline(0, 0); entry_comeback(1, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newphase(480);
+entry_newline(30, 50, 4); entry_comeenemy(51, 100);
+entry_newline(30, 50, 4); entry_comeenemy(51, 100);
+entry_newline(30, 50, 4); entry_comeenemy(51, 100);
+entry_newbgline(0, 0); entry_comeback(1, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newphase(320);
+entry_newline(135, 195, 4); entry_comeenemy(0, 100);
+entry_newline(135, 195, 4); entry_comeenemy(0, 100);
+entry_newline(135, 195, 4); entry_comeenemy(0, 100);
+entry_newbgline(0, 0); entry_comeback(1, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newphase(1250);
+entry_newline(142, 284, 1); entry_comeenemy(3, 100); entry_comeenemy(5, 100); entry_comeenemy(21, 100);
+entry_newline(142, 284, 2); entry_comeenemy(35, 100); entry_comeenemy(36, 100); entry_comeenemy(37, 100); entry_comeenemy(38, 100); entry_comeenemy(26, 100); entry_comeenemy(29, 100);
+entry_newline(142, 284, 3); entry_comeenemy(48, 100); entry_comeenemy(45, 100); entry_comeenemy(27, 50); entry_comeenemy(30, 50);
+entry_newbgline(50, 100); entry_comeback(2, 50); entry_newbgline(50, 100); entry_comeback(2, 50); entry_newbgline(50, 100); entry_comeback(2, 50); entry_newbgline(50, 100); entry_comeback(2, 50);
+entry_newphase(1250);
+entry_newline(142, 284, 1); entry_comeenemy(3, 150); entry_comeenemy(5, 150); entry_comeenemy(15, 100); entry_comeenemy(16, 100); entry_comeenemy(17, 100); entry_comeenemy(27, 150); entry_comeenemy(30, 150);
+entry_newline(142, 284, 2); entry_comeenemy(35, 75); entry_comeenemy(36, 75); entry_comeenemy(37, 75); entry_comeenemy(38, 75); entry_comeenemy(15, 100); entry_comeenemy(16, 100); entry_comeenemy(17, 100); entry_comeenemy(26, 150); entry_comeenemy(29, 150);
+entry_newline(142, 284, 3); entry_comeenemy(48, 150); entry_comeenemy(45, 150); entry_comeenemy(15, 100); entry_comeenemy(16, 100); entry_comeenemy(17, 100); entry_comeenemy(25, 150); entry_comeenemy(28, 150);
+entry_newbgline(50, 100); entry_comeback(17, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(17, 50);
+entry_newphase(320);
+entry_newline(135, 195, 1); entry_comeenemy(0, 100);
+entry_newline(135, 195, 2); entry_comeenemy(0, 100);
+entry_newline(135, 195, 3); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(17, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(17, 50);
+entry_newphase(1250);
+entry_newline(142, 284, 3); entry_comeenemy(61, 100); entry_comeenemy(63, 100); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(26, 100); entry_comeenemy(29, 100);
+entry_newline(213, 426, 4); entry_comeenemy(53, 100); entry_comeenemy(52, 100);
+entry_newline(142, 284, 3); entry_comeenemy(61, 100); entry_comeenemy(63, 100); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(26, 100); entry_comeenemy(29, 100);
+entry_newbgline(50, 100); entry_comeback(17, 50); entry_newbgline(50, 100); entry_comeback(2, 50); entry_newbgline(50, 100); entry_comeback(2, 50); entry_newbgline(50, 100); entry_comeback(17, 50);
+entry_newphase(1250);
+entry_newline(142, 284, 3); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(65, 100); entry_comeenemy(26, 75); entry_comeenemy(29, 75);
+entry_newline(213, 426, 4); entry_comeenemy(54, 100); entry_comeenemy(52, 100);
+entry_newline(142, 284, 3); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(65, 100); entry_comeenemy(26, 75); entry_comeenemy(29, 75);
+entry_newbgline(50, 100); entry_comeback(17, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(17, 50);
+entry_newphase(320);
+entry_newline(135, 195, 3); entry_comeenemy(0, 100);
+entry_newline(135, 195, 4); entry_comeenemy(0, 100);
+entry_newline(135, 195, 3); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(17, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(17, 50);
+entry_newphase(99999);
+entry_newline(213, 426, 4); entry_comeenemy(52, 100); entry_comeenemy(54, 100);
+entry_newline(142, 284, 3); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(65, 100); entry_comeenemy(48, 150); entry_comeenemy(45, 150);
+entry_newline(142, 284, 2); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(65, 100); entry_comeenemy(35, 100); entry_comeenemy(36, 100); entry_comeenemy(37, 100); entry_comeenemy(38, 100);
+entry_newbgline(50, 100); entry_comeback(18, 50); entry_comeback(16, 50);
+entry_newbgline(50, 100); entry_comeback(18, 50); entry_comeback(16, 50);
+entry_newbgline(50, 100); entry_comeback(18, 50); entry_comeback(16, 50);
+entry_newbgline(50, 100); entry_comeback(18, 50); entry_comeback(16, 50);
+
+entry_stage(5, 4);
+entry_newphase(1250);
+entry_newline(170, 340, 3); entry_comeenemy(15, 100); entry_comeenemy(16, 100); entry_comeenemy(17, 100); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(65, 100); entry_comeenemy(25, 150); entry_comeenemy(28, 150);
+entry_newline(170, 340, 3); entry_comeenemy(15, 100); entry_comeenemy(16, 100); entry_comeenemy(17, 100); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(65, 100); entry_comeenemy(27, 150); entry_comeenemy(30, 150);
+entry_newline(170, 340, 2); entry_comeenemy(15, 100); entry_comeenemy(16, 100); entry_comeenemy(17, 100); entry_comeenemy(67, 100); entry_comeenemy(68, 100); entry_comeenemy(65, 100); entry_comeenemy(27, 150); entry_comeenemy(30, 150);
+entry_newline(170, 340, 2); entry_comeenemy(15, 100); entry_comeenemy(16, 100); entry_comeenemy(17, 100); entry_comeenemy(67, 100); entry_comeenemy(68, 100); entry_comeenemy(65, 100); entry_comeenemy(25, 150); entry_comeenemy(28, 150);
+entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(6, 50); entry_newbgline(50, 100); entry_comeback(0, 50);
+entry_newphase(1250);
+entry_newline(170, 340, 3); entry_comeenemy(15, 75); entry_comeenemy(16, 75); entry_comeenemy(17, 75); entry_comeenemy(18, 75); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(64, 100); entry_comeenemy(27, 150); entry_comeenemy(30, 150);
+entry_newline(170, 340, 3); entry_comeenemy(15, 75); entry_comeenemy(16, 75); entry_comeenemy(17, 75); entry_comeenemy(18, 75); entry_comeenemy(67, 100); entry_comeenemy(69, 100); entry_comeenemy(64, 100); entry_comeenemy(25, 150); entry_comeenemy(28, 150);
+entry_newline(170, 340, 2); entry_comeenemy(15, 75); entry_comeenemy(16, 75); entry_comeenemy(17, 75); entry_comeenemy(18, 75); entry_comeenemy(67, 100); entry_comeenemy(68, 100); entry_comeenemy(64, 100); entry_comeenemy(25, 150); entry_comeenemy(28, 150);
+entry_newline(170, 340, 2); entry_comeenemy(15, 75); entry_comeenemy(16, 75); entry_comeenemy(17, 75); entry_comeenemy(18, 75); entry_comeenemy(67, 100); entry_comeenemy(68, 100); entry_comeenemy(64, 100); entry_comeenemy(27, 150); entry_comeenemy(30, 150);
+entry_newbgline(50, 100); entry_comeback(3, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(3, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(3, 50);
+entry_newphase(160);
+entry_newline(0, 1, 3); entry_comeenemy(0, 100);
+entry_newline(0, 1, 3); entry_comeenemy(0, 100);
+entry_newline(0, 1, 2); entry_comeenemy(0, 100);
+entry_newline(0, 1, 2); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(3, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(3, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(3, 50);
+entry_newphase(320);
+entry_newline(10, 11, 3); entry_comeenemy(61, 100); entry_comeenemy(63, 100);
+entry_newline(10, 11, 3); entry_comeenemy(61, 100); entry_comeenemy(63, 100);
+entry_newline(10, 11, 2); entry_comeenemy(61, 100); entry_comeenemy(62, 100);
+entry_newline(10, 11, 2); entry_comeenemy(61, 100); entry_comeenemy(62, 100);
+entry_newbgline(50, 100); entry_comeback(3, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(3, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(3, 50);
+entry_newphase(320);
+entry_newline(135, 195, 3); entry_comeenemy(0, 100);
+entry_newline(135, 195, 3); entry_comeenemy(0, 100);
+entry_newline(135, 195, 2); entry_comeenemy(0, 100);
+entry_newline(135, 195, 2); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(3, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(3, 50); entry_newbgline(50, 100); entry_comeback(0, 50); entry_newbgline(50, 100); entry_comeback(3, 50);
+entry_newphase(1250);
+entry_newline(170, 340, 1); entry_comeenemy(5, 100); entry_comeenemy(3, 100); entry_comeenemy(22, 100);
+entry_newline(170, 340, 2); entry_comeenemy(35, 100); entry_comeenemy(36, 100); entry_comeenemy(38, 100); entry_comeenemy(37, 100); entry_comeenemy(26, 100); entry_comeenemy(29, 100);
+entry_newline(170, 340, 3); entry_comeenemy(45, 100); entry_comeenemy(48, 100); entry_comeenemy(26, 50); entry_comeenemy(29, 50);
+entry_newline(255, 510, 4); entry_comeenemy(52, 100); entry_comeenemy(53, 100);
+entry_newbgline(50, 100); entry_comeback(6, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(50, 100); entry_comeback(6, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(50, 100); entry_comeback(6, 50);
+entry_newphase(1250);
+entry_newline(170, 340, 1); entry_comeenemy(5, 150); entry_comeenemy(3, 150); entry_comeenemy(26, 150); entry_comeenemy(29, 150); entry_comeenemy(13, 75); entry_comeenemy(14, 75); entry_comeenemy(17, 75); entry_comeenemy(18, 75);
+entry_newline(170, 340, 2); entry_comeenemy(35, 75); entry_comeenemy(36, 75); entry_comeenemy(38, 75); entry_comeenemy(37, 75); entry_comeenemy(26, 150); entry_comeenemy(29, 150); entry_comeenemy(15, 75); entry_comeenemy(16, 75); entry_comeenemy(17, 75); entry_comeenemy(18, 75);
+entry_newline(170, 340, 3); entry_comeenemy(45, 100); entry_comeenemy(48, 100); entry_comeenemy(26, 150); entry_comeenemy(29, 150); entry_comeenemy(15, 75); entry_comeenemy(16, 75); entry_comeenemy(17, 75); entry_comeenemy(18, 75);
+entry_newline(255, 510, 4); entry_comeenemy(52, 100); entry_comeenemy(53, 100);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newphase(510);
+entry_newline(0, 1, 1); entry_comeenemy(0, 100);
+entry_newline(0, 1, 2); entry_comeenemy(0, 100);
+entry_newline(0, 1, 3); entry_comeenemy(0, 100);
+entry_newline(0, 1, 4); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newphase(320);
+entry_newline(175, 255, 1); entry_comeenemy(0, 100);
+entry_newline(0, 1, 2); entry_comeenemy(70, 100);
+entry_newline(0, 1, 3); entry_comeenemy(71, 100);
+entry_newline(175, 255, 4); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newphase(480);
+entry_newline(175, 255, 1); entry_comeenemy(0, 100);
+entry_newline(175, 255, 2); entry_comeenemy(0, 100);
+entry_newline(175, 255, 3); entry_comeenemy(0, 100);
+entry_newline(175, 255, 4); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newphase(1250);
+entry_newline(255, 510, 4); entry_comeenemy(55, 100); entry_comeenemy(56, 100); entry_comeenemy(54, 100); entry_comeenemy(52, 100);
+entry_newline(255, 510, 4); entry_comeenemy(55, 100); entry_comeenemy(56, 100); entry_comeenemy(54, 100); entry_comeenemy(52, 100);
+entry_newline(255, 510, 4); entry_comeenemy(55, 100); entry_comeenemy(56, 100); entry_comeenemy(54, 100); entry_comeenemy(52, 100);
+entry_newline(255, 510, 4); entry_comeenemy(55, 100); entry_comeenemy(56, 100); entry_comeenemy(54, 100); entry_comeenemy(52, 100);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(1, 50);
+entry_newphase(1250);
+entry_newline(255, 510, 4); entry_comeenemy(58, 100); entry_comeenemy(57, 100);
+entry_newline(255, 510, 4); entry_comeenemy(58, 100); entry_comeenemy(57, 100);
+entry_newline(255, 510, 4); entry_comeenemy(58, 100); entry_comeenemy(57, 100);
+entry_newline(255, 510, 4); entry_comeenemy(58, 100); entry_comeenemy(57, 100);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(4, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(4, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newphase(320);
+entry_newline(240, 480, 4); entry_comeenemy(0, 100);
+entry_newline(240, 480, 4); entry_comeenemy(0, 100);
+entry_newline(240, 480, 4); entry_comeenemy(0, 100);
+entry_newline(240, 480, 4); entry_comeenemy(0, 100);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(4, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 0); entry_comeback(4, 50);
+entry_newbgline(50, 100); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newphase(99999);
+entry_newline(384, 768, 4); entry_comeenemy(58, 100); entry_comeenemy(56, 100); entry_comeenemy(53, 100); entry_comeenemy(52, 100);
+entry_newline(256, 512, 3); entry_comeenemy(45, 100); entry_comeenemy(47, 100); entry_comeenemy(15, 50); entry_comeenemy(16, 50); entry_comeenemy(17, 50); entry_comeenemy(69, 66); entry_comeenemy(67, 66);
+entry_newline(256, 512, 2); entry_comeenemy(15, 50); entry_comeenemy(16, 50); entry_comeenemy(17, 50); entry_comeenemy(35, 50); entry_comeenemy(36, 50); entry_comeenemy(37, 50); entry_comeenemy(68, 66); entry_comeenemy(67, 66);
+entry_newline(256, 512, 1); entry_comeenemy(3, 100); entry_comeenemy(4, 100); entry_comeenemy(13, 50); entry_comeenemy(14, 50); entry_comeenemy(17, 50);
+entry_newbgline(0, 60); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 60); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 60); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 60); entry_comeback(23, 50); entry_comeback(20, 50);
+entry_newbgline(0, 60); entry_comeback(23, 50); entry_comeback(20, 50);
+}
+
+/// <summary>
+/// Back buffer for the whole 640 by 580 play area, compatible with myDC.
+/// </summary>
+public static unsafe void create_paint() { bfDC = CreateCompatibleDC(myDC); bfBMP = CreateCompatibleBitmap(myDC, 640, 580); SelectObject(bfDC, bfBMP); }
+
+/// <summary>
+/// Tests one master_count window. After the first window that matches, check1 makes later calls do
+/// nothing. check3 flips on every call up to and including the match. check2 is 50 inside the
+/// window and ramps down to 0 within 50 of either edge. Example: for the window 250..725, a count
+/// of 260 gives 10 and 700 gives 25.
+/// </summary>
+public static void get_endback2(int mn, int mx) { if (check1 == 1) return; check3 = check3 == 0 ? 1 : 0; if (master_count < mn || master_count > mx) return; check1 = 1; if (mn + 50 <= master_count && master_count <= mx - 50) check2 = 50; else if (master_count < mn + 50) check2 = master_count - mn; else check2 = mx - master_count; }
+
+/// <summary>
+/// Scans the windows in order: 0..250, six 475-wide windows from 250 to 3100, then 3100..3350 and
+/// 3350..3700. Neighbouring windows share their edge, and the earlier one wins because check1 stops
+/// the later test.
+/// </summary>
+public static void get_endback() { check1 = 0; check3 = 1; get_endback2(0, 250); for (int section = 0; section < 6; section++) get_endback2(section * 475 + 250, (section + 1) * 475 + 250); get_endback2(3100, 3350); get_endback2(3350, 3700); }
+
+/// <summary>
+/// Sets up a 45 by 45 grid of 16-pixel tiles, which covers 720 pixels on each side. sinpoint and
+/// cospoint hold each column's and each row's pixel start. yoko_size, 1200 * 85 / 100 = 1020, is
+/// how many marked tiles switch a level to whole-area copying.
+/// </summary>
+public static unsafe Cj_industry* ip(Cj_industry* a) { a->motionnow = 0; a->soft = 1; a->size = 1200; a->yoko_size = a->size * 85 / 100; int index; for (index = 0; index < 45; index++) a->sinpoint[index] = index * 16; for (index = 0; index < 45; index++) a->cospoint[index] = index * 16; return a; }
+
+public static unsafe void iq(Cj_industry* a) { }
+
+/// <summary>
+/// Clears one level's tile marks, its count and its whole-area flag.
+/// </summary>
+public static unsafe void ir(Cj_industry* a, int level) { for (int row = 0; row < 45; row++) for (var col = 0; col < 45; col++) a->kurihiroge[level][row][col] = 0; a->kurihirogekazu[level] = 0; a->kurihirogeonoff[level] = 0; }
+
+/// <summary>
+/// Copies changed areas from outdc to putdc with SRCCOPY. If the level is in whole-area mode, the
+/// full rectangle is copied in one blit. Otherwise one blit is made per rectangle from ix. The
+/// source point is offset by x3 - x1 and y3 - y1, so both DCs keep the same layout.
+/// </summary>
+public static unsafe void it(Cj_industry* a, int level, HDC__ **putdc, int x1, int y1, int x2, int y2, HDC__ **outdc, int x3, int y3) { if (a->kurihirogeonoff[level] != 0) BitBlt(*putdc, x1, y1, x2-x1, y2-y1, *outdc, x3, y3, 13369376); else if (ix(a, level, x1, y1, x2, y2)) for (var n = 0; n < a->kuriout_count; n++) BitBlt(*putdc, a->kuriout_rectx[n], a->kuriout_recty[n], a->kuriout_rectx2[n] - a->kuriout_rectx[n], a->kuriout_recty2[n] - a->kuriout_recty[n], *outdc, a->kuriout_rectx[n]+x3-x1, a->kuriout_recty[n]+y3-y1, 13369376); }
+
+/// <summary>
+/// Same as it, but a tile counts as changed when either level 0 or level 1 marked it.
+/// </summary>
+public static unsafe void iu(Cj_industry* a, HDC__ **putdc, int x1, int y1, int x2, int y2, HDC__ **outdc, int x3, int y3) { if (a->kurihirogeonoff[0] != 0 || a->kurihirogeonoff[1] != 0) BitBlt(*putdc, x1, y1, x2-x1, y2-y1, *outdc, x3, y3, 13369376); else if (iy(a, x1, y1, x2, y2)) for (var n = 0; n < a->kuriout_count; n++) BitBlt(*putdc, a->kuriout_rectx[n], a->kuriout_recty[n], a->kuriout_rectx2[n] - a->kuriout_rectx[n], a->kuriout_recty2[n] - a->kuriout_recty[n], *outdc, a->kuriout_rectx[n]+x3-x1, a->kuriout_recty[n]+y3-y1, 13369376); }
+
+/// <summary>
+/// Swaps the two tile levels once per frame. motionnow and soft always hold opposite values,
+/// because ip starts them at 0 and 1 and both toggle together. Drawing then marks into soft, while
+/// copying reads motionnow, the level marked during the previous frame. The level that becomes soft
+/// is cleared so it can collect this frame's marks.
+/// </summary>
+public static unsafe void iv(Cj_industry* a) { a->motionnow = a->motionnow == 0 ? 1 : 0; a->soft = a->soft == 0 ? 1 : 0; ir(a, a->soft); }
+
+public static unsafe void iw(Cj_industry* a, HDC__ **@out, int x1, int y1, int x2, int y2, HDC__ **indc, int x3, int y3) => it(a, a->motionnow, @out, x1, y1, x2, y2, indc, x3, y3);
+
+/// <summary>
+/// Turns the marked 16-pixel tiles of one level into a list of rectangles for the area x1,y1 to
+/// x2,y2. For each tile row, each run of marked columns becomes one rectangle. Its left edge is
+/// sinpoint[start column] and its right edge is sinpoint[first unmarked column], clipped to x1 and
+/// x2+1. Example: with tiles 3 and 4 marked and x1 = 0, the rectangle spans x = 48 to 80. It
+/// returns false when no rectangle was produced. When the level's whole-area flag is set, the
+/// single rectangle is the full request.
+/// </summary>
+public static unsafe bool ix(Cj_industry* a, int level, int x1, int y1, int x2, int y2) { int runStart = 0; if (x1 < 0) x1 = 0; if (y1 < 0) y1 = 0; if (a->kurihirogeonoff[level] != 0) { a->kuriout_rectx[0] = x1; a->kuriout_recty[0] = y1; a->kuriout_rectx2[0] = x2; a->kuriout_recty2[0] = y2; a->kuriout_count = 1; return true; } else { a->kuriout_count = 0; for (int row = y1 / 16; row <= (y2 + 1) / 16; row++) { int inRun = 0, bottom, top = a->cospoint[row]; bottom = (row + 1) * 16; if (top < y1) top = y1; if (bottom > y2) bottom = y2; int col; for (col = x1 / 16; col <= (x2 + 1) / 16; col++) if (a->kurihiroge[level][col][row] == 1) { if (inRun == 0) {inRun = 1; runStart = col; } } else if (inRun == 1) { inRun = 0; a->kuriout_rectx[a->kuriout_count] = a->sinpoint[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->sinpoint[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } if (inRun == 1) { a->kuriout_rectx[a->kuriout_count] = a->sinpoint[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->sinpoint[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } } if (a->kuriout_count == 0) return false; else return true; } }
+
+/// <summary>
+/// Union form of ix. A tile counts when it is marked in level 0 or level 1, and whole-area mode
+/// applies if either level is in it.
+/// </summary>
+public static unsafe bool iy(Cj_industry* a, int x1, int y1, int x2, int y2) { int runStart = 0; if (x1 < 0) x1 = 0; if (y1 < 0) y1 = 0; if (a->kurihirogeonoff[0] != 0 || a->kurihirogeonoff[1] != 0) { a->kuriout_rectx[0] = x1; a->kuriout_recty[0] = y1; a->kuriout_rectx2[0] = x2; a->kuriout_recty2[0] = y2; a->kuriout_count = 1; return true; } else { a->kuriout_count = 0; for (int row = y1 / 16; row <= (y2 + 1) / 16; row++) { int inRun = 0, bottom, top = a->cospoint[row]; bottom = (row + 1) * 16; if (top < y1) top = y1; if (bottom > y2) bottom = y2; int col; for (col = x1 / 16; col <= (x2 + 1) / 16; col++) if (a->kurihiroge[0][col][row] != 0 || a->kurihiroge[1][col][row] != 0) { if (inRun == 0) {inRun = 1; runStart = col; } } else if (inRun == 1) { inRun = 0; a->kuriout_rectx[a->kuriout_count] = a->sinpoint[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->sinpoint[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } if (inRun == 1) { a->kuriout_rectx[a->kuriout_count] = a->sinpoint[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->sinpoint[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } } if (a->kuriout_count == 0) return false; else return true; } }
+
+/// <summary>
+/// Marks every 16-pixel tile the rectangle touches as changed, including the tile that holds x2+1
+/// and y2+1. The count goes up only for tiles that were clear, so marking the same area twice does
+/// not inflate it. When the count reaches yoko_size, the level switches to whole-area mode and
+/// marking stops, since later copies take the full rectangle anyway.
+/// </summary>
+public static unsafe void iz(Cj_industry* a, int level, int x1, int y1, int x2, int y2) { if (a->kurihirogeonoff[level] != 0) return; for (var col = x1 / 16; col <= (x2 + 1) / 16; col++) {for (var row = y1 / 16; row <= (y2 + 1) / 16; row++) { if (a->kurihiroge[level][col][row] == 0) { a->kurihiroge[level][col][row] = 1; a->kurihirogekazu[level]++; if (a->kurihirogekazu[level] >= a->yoko_size) {a->kurihirogeonoff[level] = 1; return;} } } } }
+
+/// <summary>
+/// Marks a rectangle in the level currently receiving marks (soft). Negative corners are clamped to
+/// 0 so the tile index cannot go negative.
+/// </summary>
+public static unsafe void ja(Cj_industry* a, int x1, int y1, int x2, int y2) { if (x1 < 0) x1 = 0; if (y1 < 0) y1 = 0; iz(a, a->soft, x1, y1, x2, y2); }
+
+public static unsafe void jb(Cj_industry* a, HDC__ **@out, int x1, int y1, int x2, int y2, HDC__ **@in, int x3, int y3) => iu(a, @out, x1, y1, x2, y2, @in, x3, y3);
+
+public static unsafe Cs_industry* jc(Cs_industry* a) { a->onoff = 1; return a; }
+
+public static unsafe void jd(Cs_industry* a) { }
+
+/// <summary>
+/// Plays a sound with PlaySound. The flag value combines SND_FILENAME and SND_ASYNC, so the entry
+/// at game_point[nomber] must begin with the sound's file name, and the call returns at once.
+/// lasttime keeps the tick when the current sound is expected to end (now + poattime), and
+/// lastpoint keeps that sound's priority. With power 0, a sound is dropped if a higher-ranked one
+/// (lower lasttime value) is still playing. It is also dropped if a sound of the same rank started
+/// less than 100 ms ago. Any nonzero power always plays.
+/// </summary>
+public static unsafe void jf(Cs_industry* a, short nomber, sbyte power) { if (a->onoff == 0) return; int now = (int)GetTickCount(); if (power == 0 && a->game_point[nomber].lasttime > a->lastpoint && now < a->lasttime) return; if (power == 0 && a->game_point[nomber].lasttime == a->lastpoint && now < a->lasttime - a->game_point[nomber].poattime + 100) return; a->lasttime = now + a->game_point[nomber].poattime; a->lastpoint = (short)a->game_point[nomber].lasttime; PlaySoundA((sbyte*)&a->game_point[nomber], null, 131073); }
+
+/// <summary>
+/// Queues sound `number` to play after `count` ticks. It uses the first free slot among the first
+/// 63. When all of them are busy, slot 63 is reused, unless backmaster is 1, in which case the
+/// request is dropped.
+/// </summary>
+public static unsafe void jg(Cs_industry* a, short number, short count) { short slot = 0; while (a->playnow[slot].no != 0 && slot < 63) slot++; if (slot == 63 && a->backmaster == 1) return; a->playnow[slot].no = 1; a->playnow[slot].count = count; a->playnow[slot].number = (sbyte)number; }
+
+/// <summary>
+/// Counts down every queued sound by one tick. A sound plays through jf with power 0 on the tick
+/// its count reaches 0 or below, so a count of 1 plays on the next call.
+/// </summary>
+public static unsafe void jh(Cs_industry* a) { for (short slot = 0; slot < 64; slot++) if (a->playnow[slot].no == 1) {a->playnow[slot].count = (int)(a->playnow[slot].count-1); if (a->playnow[slot].count <= 0) { a->playnow[slot].no = 0; jf(a, a->playnow[slot].number, 0); } } }
+}
