@@ -1,58 +1,66 @@
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Security;
 
 internal partial class Module {
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern int rand();
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HBRUSH__* CreateSolidBrush(uint p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern double sin(double p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern double cos(double p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern double tan(double p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HPEN__* CreatePen(int p0, int p1, uint p2);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern double fabs(double p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern int abs(int p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int AlphaBlend(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, int p8, int p9, _BLENDFUNCTION p10);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Rectangle(HDC__* p0, int p1, int p2, int p3, int p4);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int LineTo(HDC__* p0, int p1, int p2);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int MoveToEx(HDC__* p0, int p1, int p2, tagPOINT* p3);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Pie(HDC__* p0, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Arc(HDC__* p0, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Polygon(HDC__* p0, tagPOINT* p1, int p2);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Polyline(HDC__* p0, tagPOINT* p1, int p2);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int Ellipse(HDC__* p0, int p1, int p2, int p3, int p4);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe void* SelectObject(HDC__* p0, void* p1);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HBITMAP__* CreateCompatibleBitmap(HDC__* p0, int p1, int p2);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HDC__* CreateCompatibleDC(HDC__* p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe void* GetStockObject(int p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HFONT__* CreateFontA(int p0, int p1, int p2, int p3, int p4, uint p5, uint p6, uint p7, uint p8, uint p9, uint p10, uint p11, uint p12, sbyte* p13);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int lstrlenA(sbyte* p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int TextOutA(HDC__* p0, int p1, int p2, sbyte* p3, int p4);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe uint SetTextColor(HDC__* p0, uint p1);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern short GetKeyState(int p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int ScreenToClient(HWND__* p0, tagPOINT* p1);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int GetCursorPos(tagPOINT* p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int DefWindowProcA(HWND__* p0, uint p1, uint p2, int p3);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int ChangeDisplaySettingsA(_devicemodeA* p0, uint p1);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int ShowWindow(HWND__* p0, int p1);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int MoveWindow(HWND__* p0, int p1, int p2, int p3, int p4, int p5);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int SetWindowLongA(HWND__* p0, int p1, int p2);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int KillTimer(HWND__* p0, uint p1);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int SetBkMode(HDC__* p0, int p1);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe void* LoadImageA(HINSTANCE__* p0, sbyte* p1, uint p2, int p3, int p4, uint p5);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HDC__* GetDC(HWND__* p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern uint GetTickCount();
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void srand(uint p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void PostQuitMessage(int p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int DispatchMessageA(tagMSG* p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int GetMessageA(tagMSG* p0, HWND__* p1, uint p2, uint p3);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe HWND__* CreateWindowExA(uint p0, sbyte* p1, sbyte* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe ushort RegisterClassA(tagWNDCLASSA* p0);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void ji();
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void jj();
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern void jk();
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern unsafe int PlaySoundA(sbyte* p0, HINSTANCE__* p1, uint p2);
-[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity] public static extern uint _WinMainCRTStartup();
+[DllImport("msvcrt.dll"), SuppressUnmanagedCodeSecurity] public static extern int rand();
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe HBRUSH__* CreateSolidBrush(uint p0);
+[DllImport("msvcrt.dll"), SuppressUnmanagedCodeSecurity] public static extern double sin(double p0);
+[DllImport("msvcrt.dll"), SuppressUnmanagedCodeSecurity] public static extern double cos(double p0);
+[DllImport("msvcrt.dll"), SuppressUnmanagedCodeSecurity] public static extern double tan(double p0);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe HPEN__* CreatePen(int p0, int p1, uint p2);
+[DllImport("msvcrt.dll"), SuppressUnmanagedCodeSecurity] public static extern double fabs(double p0);
+[DllImport("msvcrt.dll"), SuppressUnmanagedCodeSecurity] public static extern int abs(int p0);
+[DllImport("msimg32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int AlphaBlend(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, int p8, int p9, _BLENDFUNCTION p10);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int Rectangle(HDC__* p0, int p1, int p2, int p3, int p4);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int LineTo(HDC__* p0, int p1, int p2);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int MoveToEx(HDC__* p0, int p1, int p2, tagPOINT* p3);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int Pie(HDC__* p0, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int Arc(HDC__* p0, int p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int Polygon(HDC__* p0, tagPOINT* p1, int p2);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int Polyline(HDC__* p0, tagPOINT* p1, int p2);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int Ellipse(HDC__* p0, int p1, int p2, int p3, int p4);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe void* SelectObject(HDC__* p0, void* p1);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe HBITMAP__* CreateCompatibleBitmap(HDC__* p0, int p1, int p2);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe HDC__* CreateCompatibleDC(HDC__* p0);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe void* GetStockObject(int p0);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe HFONT__* CreateFontA(int p0, int p1, int p2, int p3, int p4, uint p5, uint p6, uint p7, uint p8, uint p9, uint p10, uint p11, uint p12, sbyte* p13);
+[DllImport("kernel32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int lstrlenA(sbyte* p0);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int TextOutA(HDC__* p0, int p1, int p2, sbyte* p3, int p4);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe uint SetTextColor(HDC__* p0, uint p1);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern short GetKeyState(int p0);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int ScreenToClient(HWND__* p0, tagPOINT* p1);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int GetCursorPos(tagPOINT* p0);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe nint DefWindowProcA(HWND__* p0, uint p1, nuint p2, nint p3);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int ChangeDisplaySettingsA(_devicemodeA* p0, uint p1);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int ShowWindow(HWND__* p0, int p1);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int MoveWindow(HWND__* p0, int p1, int p2, int p3, int p4, int p5);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int SetWindowLongA(HWND__* p0, int p1, int p2);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int KillTimer(HWND__* p0, uint p1);
+[DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int SetBkMode(HDC__* p0, int p1);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe void* LoadImageA(HINSTANCE__* p0, sbyte* p1, uint p2, int p3, int p4, uint p5);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe HDC__* GetDC(HWND__* p0);
+[DllImport("kernel32.dll"), SuppressUnmanagedCodeSecurity] public static extern uint GetTickCount();
+[DllImport("msvcrt.dll"), SuppressUnmanagedCodeSecurity] public static extern void srand(uint p0);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern void PostQuitMessage(int p0);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int DispatchMessageA(tagMSG* p0);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int GetMessageA(tagMSG* p0, HWND__* p1, uint p2, uint p3);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe HWND__* CreateWindowExA(uint p0, sbyte* p1, sbyte* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe ushort RegisterClassA(tagWNDCLASSA* p0);
+[DllImport("winmm.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int PlaySoundA(sbyte* p0, HINSTANCE__* p1, uint p2);
+
+public static unsafe HDC__* myDC, bfDC;
+public static unsafe HBITMAP__* bfBMP;
+public static unsafe Ce_industry* e_industry;
+public static unsafe Cf_industry* f_industry;
+public static unsafe Cj_industry* j_industry;
+public static unsafe Cs_industry* s_industry;
+public static int check1, check2, check3, master_count, key_shot, key_check, key_down, now_warning, in_mcount, gameover_check, set_pt_number, set_pt_count, set_stage, phase_count, now_phase = -1;
+public static readonly int[,] enemy_value = new int[13, 3], pt_type = new int[100, 16], pt_offset = new int[100, 16], pt_wait = new int[100, 16], bkpt_kind = new int[32, 16], bkpt_wait = new int[32, 16], line_min = new int[64, 10], line_max = new int[64, 10], line_grade = new int[64, 10], line_comes = new int[64, 10];
+public static readonly int[] pt_len = new int[100], bkpt_len = new int[32], stage_lines = new int[6], phase_stage = new int[64], phase_length = new int[64], phase_lines = new int[64], line_count_down = new int[10];
+public static readonly int[,,] line_pattern = new int[64, 10, 12], line_weight = new int[64, 10, 12];
 
 /// <summary>
 /// Float wrappers over the double C functions, so fl can call tan on a float value.
@@ -71,6 +79,14 @@ public static float tan(float _X) => tanf(_X);
 /// </summary>
 public static unsafe void fl(Ce_industry.Ce_math *a) { int slope; float hanzin; int n = 0; while (n < 513) { a->cos[n] = (float)cos((float)(n - 128) / 256.0 * 3.14159); n++; } n = 0; while (n < 513) { a->sin[n] = (float)sin((float)(n - 128) / 256.0 * 3.14159); n++; } n = 0; while (n < 51) { hanzin = (float)(50.0 - n) * 0.02f; slope = (int)(tan(hanzin) * 81.4874 / 2 + 0.5); a->a4num[0][n] = 256 - slope; a->a4num[1][n] = slope; a->a4num[2][n] = slope + 128; a->a4num[3][n] = 384 - slope; n++; } n = 0; while (n < 51) { hanzin = n * 0.02f; slope = (int)(tan(hanzin) * 81.4874 / 2 + 0.5); a->a4num[0][n + 50] = slope + 256; a->a4num[1][n + 50] = 512 - slope; a->a4num[2][n + 50] = 128 - slope; a->a4num[3][n + 50] = slope + 384; n++; } var heikin = 0; n = 0; while (n <= 512) { heikin += n * (n + 256) / 256; a->binukeri[n] = heikin; n++; } n = 0; while (n <= 512) { a->binuchika[n] = a->binukeri[n] / (float)heikin; n++; } }
 
+/// <summary>
+/// Sets Ce_industry up: the Ce_math tables, nami[0] as Ce_math's ease binuchika (0 at index 0 to 1
+/// at 512), the black brush and pen 0 with which hg clears, and the colour sets that fw draws with.
+/// Sets 1 to 12, one per enemy type, are eight pens 3 wide fading from a bright colour to its half;
+/// sets 13 to 20, one per background kind, are eight filled brushes from a dark blue to a darker.
+/// </summary>
+public static unsafe Ce_industry* fm(Ce_industry* a) { fl(&a->math); for (int n = 0; n < 513; n++) a->nami[0][n] = a->math.binuchika[n]; a->bmbrushes[0] = CreateSolidBrush(0); a->bmpens[0] = CreatePen(0, 1, 0); for (short n = 1; n <= 12; n++) { uint c = (uint)(n * 0x2F5A17) & 0xFFFFFF | 0x404040; ga(a, n, 0, fp(a, 8, 3, 3, c, c >> 1 & 0x7F7F7F), 1, 7); } for (short n = 13; n <= 20; n++) ga(a, n, 1, fo(a, 8, (uint)(0x603820 + (n - 13) * 0x081008), 0x201008), 1, 7); return a; }
+
 public static unsafe void fn(Ce_industry* a) { }
 
 /// <summary>
@@ -86,7 +102,7 @@ public static unsafe short fo(Ce_industry* a, int count, uint c1, uint c2) { int
 /// records the width, and a nonzero entry is what marks a slot used for gj. A pen stored with width
 /// 0 therefore leaves its slot looking free.
 /// </summary>
-public static unsafe short fp(Ce_industry* a, int count, int size_1, int size_2, uint c1, uint c2) { int n, start = gj(a), red1 = (byte)c1, green1 = (byte)((ushort)c1 >> 8), blue1 = (byte)(c1 >> 16), red2 = (byte)c2, green2 = (byte)((ushort)c2 >> 8), blue2 = (byte)(c2 >> 16); if (count == 1) { a->pens[start] = CreatePen(0, size_1, (byte)red1 | (uint)((byte)green1) << 8 | (uint)((byte)blue1) << 16); a->bakending[start] = (sbyte)size_1; return (short)start; } else { n = 0; for (int steps = count; n < steps; n++) { a->pens[start + n] = CreatePen(0, size_1 + (size_2 - size_1) * n / (steps - 1), (byte)(red1 + (red2 - red1) * n / (steps - 1)) | (uint)(byte)(green1 + (green2 - green1) * n / (steps - 1)) << 8 | (uint)(byte)(blue1 + (blue2 - blue1) * n / (steps - 1)) << 16); a->bakending[start + n] = (sbyte)(size_1 + (size_2 - size_1) * n / steps); } return (short)start; } }
+public static unsafe short fp(Ce_industry* a, int count, int size_1, int size_2, uint c1, uint c2) { int n, start = gj(a), red1 = (byte)c1, green1 = (byte)((ushort)c1 >> 8), blue1 = (byte)(c1 >> 16), red2 = (byte)c2, green2 = (byte)((ushort)c2 >> 8), blue2 = (byte)(c2 >> 16); if (count == 1) { a->pens[start] = CreatePen(0, size_1, (byte)red1 | (uint)((byte)green1) << 8 | (uint)((byte)blue1) << 16); a->bakending[start] = (sbyte)size_1; return (short)start; } else { n = 0; for (int steps = count; n < steps; n++) { a->pens[start + n] = CreatePen(0, size_1 + (size_2 - size_1) * n / (steps - 1), (byte)(red1 + (red2 - red1) * n / (steps - 1)) | (uint)(byte)(green1 + (green2 - green1) * n / (steps - 1)) << 8 | (uint)(byte)(blue1 + (blue2 - blue1) * n / (steps - 1)) << 16); a->bakending[start + n] = (sbyte)(size_1 + (size_2 - size_1) * n / (steps - 1)); } return (short)start; } }
 
 /// <summary>
 /// Waits on the flash flag so the clocks do not move while fv is drawing, then advances levels 0
@@ -125,6 +141,20 @@ public static unsafe short fu(Ce_industry* a, short p1, short p2) => (short)(p2 
 public static unsafe void fv(Ce_industry* a, HDC__ **hdc, int first_level, int finish_level) { while (a->flash == 1) { } a->flash = 1; for (int level = first_level; level <= finish_level; level++) { a->touchnow_level = (short)level; short index; if (a->touchlist[level] <= 0) { a->touchzan = 0; for (index = 0; index < 500; index++) if (a->unit2[level][index].createtime <= a->now_time[level] && a->unit2[level][index].lifetime > a->now_time[level]) {a->draw_hazimari = (short)(a->unit2[level][index].lifetime - a->now_time[level]); a->unit_count = (short)(a->unit2[level][index].lifetime - a->unit2[level][index].createtime); fw(a, hdc, &a->unit2[level][index]); } } else { a->touchzan = 1; for (var pass = 0; pass < a->touchlist[level]; pass++) { for (index = 0; index < 500; index++) if (a->unit2[level][index].createtime <= a->now_time[level] && a->unit2[level][index].lifetime > a->now_time[level]) {a->draw_hazimari = (short)(a->unit2[level][index].lifetime - a->now_time[level]); a->unit_count = (short)(a->unit2[level][index].lifetime - a->unit2[level][index].createtime); fw(a, hdc, &a->unit2[level][index]); } a->touchzan = (short)(a->touchzan+1); } } } a->flash = 0; }
 
 /// <summary>
+/// Draws one unit as it stands on the clock of touchnow_level, t = unit_count - draw_hazimari ticks
+/// after it began; menori and menori2 are that progress from 0 to 1. The low three bits of patu[0]
+/// give the shape: 0 Ellipse, 1 Rectangle, 2 Pie and 3 Arc around a centre p1x,p1y moving by mx,my
+/// each tick, set at angle a (step ma) and radius r to mr (ft, fy, gq, gr), sized p3 to p4, Pie and
+/// Arc running from angle ma2 to angle r2; 4 Polygon and 5 Polyline through the corners p1 to p4
+/// moving by mx,my (gt, gu); 6 Polygon of gs's corners, each also moving by its own pair; 7 Polygon
+/// of gv's four points, each at its own angle, angle step, radius and radius step around its corner.
+/// Bit 8 sizes the height p5 to p6 (gq, gr), and bit 16 adds createtime2 to t (gr, gu). Colour set
+/// patu[1] is selected with gc, touchzan choosing the pass. With a tile grid attached, the box
+/// drawn, widened by gp's pen width and cut to the clip, is marked with ja.
+/// </summary>
+public static unsafe void fw(Ce_industry* a, HDC__ **hdc, Ce_industry.Cunit* unit) { int kind = unit->patu[0] & 7, t = a->unit_count - a->draw_hazimari + ((unit->patu[0] & 16) != 0 ? unit->createtime2 : 0), x1, y1, x2, y2; a->menori = a->menori2 = (float)(a->unit_count - a->draw_hazimari) / a->unit_count; gc(a, hdc, unit->patu[1], a->draw_hazimari, a->unit_count, (short)(a->touchzan > 0 ? a->touchzan - 1 : 0)); if (kind < 4) { int angle = (unit->a + unit->ma * t) & 511, radius = fu(a, unit->mr, unit->r), x = unit->p1x + unit->mx * t + (int)(a->math.cos[angle] * radius), y = unit->p1y + unit->my * t + (int)(a->math.sin[angle] * radius), w = fs(a, 2, a->draw_hazimari, a->unit_count, unit->p3, unit->p4), h = (unit->patu[0] & 8) != 0 ? fs(a, 2, a->draw_hazimari, a->unit_count, unit->p5, unit->p6) : w; x1 = x - w; y1 = y - h; x2 = x + w; y2 = y + h; int sx = x + (int)(a->math.cos[unit->ma2 & 511] * w), sy = y + (int)(a->math.sin[unit->ma2 & 511] * h), ex = x + (int)(a->math.cos[unit->r2 & 511] * w), ey = y + (int)(a->math.sin[unit->r2 & 511] * h); if (kind == 0) Ellipse(*hdc, x1, y1, x2, y2); else if (kind == 1) Rectangle(*hdc, x1, y1, x2, y2); else if (kind == 2) Pie(*hdc, x1, y1, x2, y2, sx, sy, ex, ey); else Arc(*hdc, x1, y1, x2, y2, sx, sy, ex, ey); } else { tagPOINT* pt = stackalloc tagPOINT[4]; short* px = stackalloc short[] { unit->p1x, unit->p2x, unit->p3x, unit->p4x }, py = stackalloc short[] { unit->p1y, unit->p2y, unit->p3y, unit->p4y }, angle = stackalloc short[] { unit->a, unit->ma, unit->a2, unit->a3 }, radius = stackalloc short[] { unit->r, unit->mr, unit->r3, unit->mr2 }, step = stackalloc short[] { unit->ma2, unit->r2, unit->createtime2, unit->ma4 }, rstep = stackalloc short[] { unit->p3, unit->p4, unit->p5, unit->p6 }; x1 = y1 = int.MaxValue; x2 = y2 = int.MinValue; for (int n = 0; n < 4; n++) { pt[n].x = px[n] + unit->mx * t; pt[n].y = py[n] + unit->my * t; if (kind == 6) { pt[n].x += angle[n] * t; pt[n].y += radius[n] * t; } else if (kind == 7) { int an = (angle[n] + step[n] * t) & 511, r = radius[n] + rstep[n] * t; pt[n].x += (int)(a->math.cos[an] * r); pt[n].y += (int)(a->math.sin[an] * r); } x1 = System.Math.Min(x1, pt[n].x); y1 = System.Math.Min(y1, pt[n].y); x2 = System.Math.Max(x2, pt[n].x); y2 = System.Math.Max(y2, pt[n].y); } if (kind == 5) Polyline(*hdc, pt, 4); else Polygon(*hdc, pt, 4); } if (a->bmdevicepointon == 0) return; int width = gp(a, unit); x1 -= width; y1 -= width; x2 += width; y2 += width; if (x1 < a->x2_ && y1 < a->y2_ && x2 > a->x1_ && y2 > a->y1_) ja(a->bmdevicepoint, x1, y1, System.Math.Min(x2, a->x2_), System.Math.Min(y2, a->y2_)); }
+
+/// <summary>
 /// Makes two memory DCs and bitmaps the size of the region, with bfDC as the working copy and bf2DC
 /// as the scratch layer for hg. Each call makes new objects and replaces the stored handles.
 /// </summary>
@@ -144,6 +174,8 @@ public static unsafe void fy(Ce_industry* b, short b_paturn, short x, short y, s
 /// </summary>
 public static unsafe short fz(Ce_industry* a, int gra_pt, int fd_pt, uint c1, uint c2, uint c3, uint c4) { int n, red1, green1, blue1, red2, green2, blue2; short start = gi(a); int fromRed1 = (byte)c1, fromGreen1 = (byte)((ushort)c1 >> 8), fromBlue1 = (byte)(c1 >> 16), fromRed2 = (byte)c2, fromGreen2 = (byte)((ushort)c2 >> 8), fromBlue2 = (byte)(c2 >> 16); int toRed1 = (byte)c3, toGreen1 = (byte)((ushort)c3 >> 8), toBlue1 = (byte)(c3 >> 16), toRed2 = (byte)c4, toGreen2 = (byte)((ushort)c4 >> 8), toBlue2 = (byte)(c4 >> 16); for (n = 0; n < fd_pt; n++) { if (fd_pt > 1) { red1 = fromRed1 + (toRed1 - fromRed1) * n / (fd_pt - 1); green1 = fromGreen1 + (toGreen1 - fromGreen1) * n / (fd_pt - 1); blue1 = fromBlue1 + (toBlue1 - fromBlue1) * n / (fd_pt - 1); red2 = fromRed2 + (toRed2 - fromRed2) * n / (fd_pt - 1); green2 = fromGreen2 + (toGreen2 - fromGreen2) * n / (fd_pt - 1); blue2 = fromBlue2 + (toBlue2 - fromBlue2) * n / (fd_pt - 1); } else { red1 = fromRed1; green1 = fromGreen1; blue1 = fromBlue1; red2 = fromRed2; green2 = fromGreen2; blue2 = fromBlue2; } fo(a, gra_pt, (byte)red1 | (uint)((byte)green1) << 8 | (uint)((byte)blue1) << 16, (byte)red2 | (uint)((byte)green2) << 8 | (uint)((byte)blue2) << 16); } return start; }
 
+public static unsafe void ga(Ce_industry* a, short c_p, short no, short paturn, short paturn2, short count) { a->colp[c_p].no = no; a->colp[c_p].paturn = paturn; a->colp[c_p].paturn2 = paturn2; a->colp[c_p].count = count; a->colp[c_p].onoff = 1; }
+
 /// <summary>
 /// Selects one entry of colour set c_p into the DC, plus a null object on the other side. Stock
 /// object 5 is NULL_BRUSH for outline sets, and 8 is NULL_PEN for filled sets. The entry is paturn
@@ -152,6 +184,11 @@ public static unsafe short fz(Ce_industry* a, int gra_pt, int fd_pt, uint c1, ui
 public static unsafe void gc(Ce_industry* a, HDC__ **hdc, short c_p, short c, short mc, short zzzzz) { if (a->colp[c_p].no == 0) { SelectObject(*hdc, GetStockObject(5)); SelectObject(*hdc, a->pens[a->colp[c_p].paturn + zzzzz + (int)(a->colp[c_p].count * a->menori) * a->colp[c_p].paturn2]); } else { SelectObject(*hdc, GetStockObject(8)); SelectObject(*hdc, a->brushes[a->colp[c_p].paturn + zzzzz + (int)(a->colp[c_p].count * a->menori) * a->colp[c_p].paturn2]); } }
 
 public static unsafe void gd(Ce_industry* a, int x1, int y1, int x2, int y2) { a->x1_ = x1; a->y1_ = y1; a->x2_ = x2; a->y2_ = y2; }
+
+/// <summary>
+/// Puts the intersection of dest and clip into a->dest. It returns 0 when they do not overlap.
+/// </summary>
+public static unsafe int ge(Ce_industry* a, tagRECT dest, tagRECT clip) { a->dest.left = System.Math.Max(dest.left, clip.left); a->dest.top = System.Math.Max(dest.top, clip.top); a->dest.right = System.Math.Min(dest.right, clip.right); a->dest.bottom = System.Math.Min(dest.bottom, clip.bottom); return a->dest.left < a->dest.right && a->dest.top < a->dest.bottom ? 1 : 0; }
 
 /// <summary>
 /// Pen version of fz. Pen sizes move from s1→s3 and s2→s4 alongside the colours. It returns the
@@ -228,10 +265,17 @@ public static unsafe void gu(Ce_industry* a, short b_paturn, short x1, short y1,
 
 /// <summary>
 /// Packs four points, each with angle, step, radius and radius step, into the unit's fields. The
-/// mapping is not uniform: point 3's step goes to createtime2 and point 4's to ma4. patu[0] is not
-/// written here, so the slot keeps its earlier shape value.
+/// mapping is not uniform: point 3's step goes to createtime2 and point 4's to ma4. b_paturn is the
+/// shape, stored in patu[0].
 /// </summary>
-public static unsafe void gv(Ce_industry* a, short b_paturn, short x1, short y1, short a1, short ma1, short r1, short ar1, short x2, short y2, short a2, short ma2, short r2, short ar2, short x3, short y3, short a3, short ma3, short r3, short ar3, short x4, short y4, short a4, short ma4, short r4, short ar4, short mx, short my, short c_paturn, short count, short wait, short level) { if (a->now_count[level] >= 500) return; short slot = he(a, level); a->unit2[level][slot].p1x = x1; a->unit2[level][slot].p1y = y1; a->unit2[level][slot].a = a1; a->unit2[level][slot].ma2 = ma1; a->unit2[level][slot].r = r1; a->unit2[level][slot].p3 = ar1; a->unit2[level][slot].p2x = x2; a->unit2[level][slot].p2y = y2; a->unit2[level][slot].ma = a2; a->unit2[level][slot].r2 = ma2; a->unit2[level][slot].mr = r2; a->unit2[level][slot].p4 = ar2; a->unit2[level][slot].p3x = x3; a->unit2[level][slot].p3y = y3; a->unit2[level][slot].a2 = a3; a->unit2[level][slot].createtime2 = ma3; a->unit2[level][slot].r3 = r3; a->unit2[level][slot].p5 = ar3; a->unit2[level][slot].p4x = x4; a->unit2[level][slot].p4y = y4; a->unit2[level][slot].a3 = a4; a->unit2[level][slot].ma4 = ma4; a->unit2[level][slot].mr2 = r4; a->unit2[level][slot].p6 = ar4; a->unit2[level][slot].patu[1] = c_paturn; a->unit2[level][slot].createtime = a->now_time[level] + wait; a->unit2[level][slot].lifetime = a->now_time[level] + wait + count; a->unit2[level][slot].mx = mx; a->unit2[level][slot].my = my; }
+public static unsafe void gv(Ce_industry* a, short b_paturn, short x1, short y1, short a1, short ma1, short r1, short ar1, short x2, short y2, short a2, short ma2, short r2, short ar2, short x3, short y3, short a3, short ma3, short r3, short ar3, short x4, short y4, short a4, short ma4, short r4, short ar4, short mx, short my, short c_paturn, short count, short wait, short level) { if (a->now_count[level] >= 500) return; short slot = he(a, level); a->unit2[level][slot].patu[0] = b_paturn; a->unit2[level][slot].p1x = x1; a->unit2[level][slot].p1y = y1; a->unit2[level][slot].a = a1; a->unit2[level][slot].ma2 = ma1; a->unit2[level][slot].r = r1; a->unit2[level][slot].p3 = ar1; a->unit2[level][slot].p2x = x2; a->unit2[level][slot].p2y = y2; a->unit2[level][slot].ma = a2; a->unit2[level][slot].r2 = ma2; a->unit2[level][slot].mr = r2; a->unit2[level][slot].p4 = ar2; a->unit2[level][slot].p3x = x3; a->unit2[level][slot].p3y = y3; a->unit2[level][slot].a2 = a3; a->unit2[level][slot].createtime2 = ma3; a->unit2[level][slot].r3 = r3; a->unit2[level][slot].p5 = ar3; a->unit2[level][slot].p4x = x4; a->unit2[level][slot].p4y = y4; a->unit2[level][slot].a3 = a4; a->unit2[level][slot].ma4 = ma4; a->unit2[level][slot].mr2 = r4; a->unit2[level][slot].p6 = ar4; a->unit2[level][slot].patu[1] = c_paturn; a->unit2[level][slot].createtime = a->now_time[level] + wait; a->unit2[level][slot].lifetime = a->now_time[level] + wait + count; a->unit2[level][slot].mx = mx; a->unit2[level][slot].my = my; }
+
+/// <summary>
+/// Stores one unit through gv from the staging fields that gz fills: m1point..m6point[n] are point
+/// n+1's x, y, angle, angle step, radius and radius step, m7point and m8point the motion, m14 the
+/// shape, m13 the colour set, xpoint the count and ypoint the wait.
+/// </summary>
+public static unsafe void gw(Ce_industry* a, int create_level) { gv(a, a->m14, a->m1point[0], a->m2point[0], a->m3point[0], a->m4point[0], a->m5point[0], a->m6point[0], a->m1point[1], a->m2point[1], a->m3point[1], a->m4point[1], a->m5point[1], a->m6point[1], a->m1point[2], a->m2point[2], a->m3point[2], a->m4point[2], a->m5point[2], a->m6point[2], a->m1point[3], a->m2point[3], a->m3point[3], a->m4point[3], a->m5point[3], a->m6point[3], a->m7point, a->m8point, a->m13, (short)a->xpoint, (short)a->ypoint, (short)create_level); }
 
 public static unsafe void gx(Ce_industry* a) { int n = 0; while (n < 4) { a->m1point[n] = 0; a->m2point[n] = 0; a->m3point[n] = 0; a->m4point[n] = 0; a->m5point[n] = 0; a->m6point[n] = 0; n++; } a->m7point = 0; a->m8point = 0; a->xpoint = 0; a->ypoint = 0; a->m13 = 0; a->m14 = 0; }
 
@@ -255,7 +299,7 @@ public static unsafe void ha(Ce_industry* a, int pointa, int count, uint c1, uin
 /// <summary>
 /// Like fp, but it writes at slot pointa instead of searching.
 /// </summary>
-public static unsafe void hb(Ce_industry* a, int pointa, int count, uint c1, int size_1, uint c2, int size_2) { int n, steps; int start = pointa; int blue1, green1; int red1 = (byte)c1; green1 = (byte)((ushort)c1 >> 8); blue1 = (byte)(c1 >> 16); int blue2, green2; int red2 = (byte)c2; green2 = (byte)((ushort)c2 >> 8); blue2 = (byte)(c2 >> 16); if (count == 1) { a->pens[start] = CreatePen(0, size_1, (byte)red1 | (uint)((byte)green1) << 8 | (uint)((byte)blue1) << 16); a->bakending[start] = (sbyte)size_1; } else { n = 0; for (steps = count; n < steps; n++) { a->pens[n + start] = CreatePen(0, size_1 + (size_2 - size_1) * n / (steps - 1), (byte)(red1 + (red2 - red1) * n / (steps - 1)) | (uint)(byte)(green1 + (green2 - green1) * n / (steps - 1)) << 8 | (uint)(byte)(blue1 + (blue2 - blue1) * n / (steps - 1)) << 16); a->bakending[n + start] = (sbyte)(size_1 + (size_2 - size_1) * n / steps); } } }
+public static unsafe void hb(Ce_industry* a, int pointa, int count, uint c1, int size_1, uint c2, int size_2) { int n, steps; int start = pointa; int blue1, green1; int red1 = (byte)c1; green1 = (byte)((ushort)c1 >> 8); blue1 = (byte)(c1 >> 16); int blue2, green2; int red2 = (byte)c2; green2 = (byte)((ushort)c2 >> 8); blue2 = (byte)(c2 >> 16); if (count == 1) { a->pens[start] = CreatePen(0, size_1, (byte)red1 | (uint)((byte)green1) << 8 | (uint)((byte)blue1) << 16); a->bakending[start] = (sbyte)size_1; } else { n = 0; for (steps = count; n < steps; n++) { a->pens[n + start] = CreatePen(0, size_1 + (size_2 - size_1) * n / (steps - 1), (byte)(red1 + (red2 - red1) * n / (steps - 1)) | (uint)(byte)(green1 + (green2 - green1) * n / (steps - 1)) << 8 | (uint)(byte)(blue1 + (blue2 - blue1) * n / (steps - 1)) << 16); a->bakending[n + start] = (sbyte)(size_1 + (size_2 - size_1) * n / (steps - 1)); } } }
 
 public static unsafe void hc(Ce_industry* a, short count, short renge) { a->count = count; a->count2 = count; a->renge = renge; }
 
@@ -295,7 +339,14 @@ public static unsafe void hh(Ce_industry* a) { for (var level = 1; level <= 6; l
 
 public static unsafe void hi(Ce_industry* a, Cj_industry* j_industry) { a->bmdevicepointon = 1; a->bmdevicepoint = j_industry; }
 
+/// <summary>
+/// Sets Cf_industry up: sinparsent runs from 0 at index 0 to 1 at 512 along a quarter sine.
+/// </summary>
+public static unsafe Cf_industry* hj(Cf_industry* a) { for (int n = 0; n < 513; n++) a->sinparsent[n] = (float)sin(n * 3.14159 / 1024); return a; }
+
 public static unsafe void hk(Cf_industry* a) { }
+
+public static unsafe void hl(Cf_industry* a, short nom, short x, short y, short an) { a->MONEYcolor[nom].x = x; a->MONEYcolor[nom].y = y; a->MONEYcolor[nom].angle = an; }
 
 /// <summary>
 /// Fills entries nom1 to nom2 by linear steps from the given start values to the end values. nom2
@@ -351,6 +402,95 @@ public static void create_stages() { }
 /// from position 0.
 /// </summary>
 public static void entry_pt_start(int number) { set_pt_number = number; set_pt_count = 0; }
+
+/// <summary>
+/// Records enemy type 1 to 12 and its three values, which every enemy of that type reads when it
+/// comes: v1 moves where it enters sideways in pixels, v2 adds 2 pixels a tick to the 2 that it
+/// falls by with the background, and v3 moves where it enters up or down.
+/// </summary>
+public static void entry_enemy(int type, int v1, int v2, int v3) { enemy_value[type, 0] = v1; enemy_value[type, 1] = v2; enemy_value[type, 2] = v3; }
+
+/// <summary>
+/// The next entry of enemy pattern set_pt_number: an enemy of that type, at that offset, and the
+/// ticks to wait before the next entry.
+/// </summary>
+public static void entry_pt(int type, int offset, int wait) { pt_type[set_pt_number, set_pt_count] = type; pt_offset[set_pt_number, set_pt_count] = offset; pt_wait[set_pt_number, set_pt_count] = wait; pt_len[set_pt_number] = ++set_pt_count; }
+
+/// <summary>
+/// The same for background pattern set_pt_number, kept in a table of its own.
+/// </summary>
+public static void entry_bkpt(int kind, int wait) { bkpt_kind[set_pt_number, set_pt_count] = kind; bkpt_wait[set_pt_number, set_pt_count] = wait; bkpt_len[set_pt_number] = ++set_pt_count; }
+
+/// <summary>
+/// Begins stage `number`. Each of its phases has `lines` enemy lines, and the background lines come
+/// after them.
+/// </summary>
+public static void entry_stage(int number, int lines) { set_stage = number; stage_lines[number] = lines; }
+
+/// <summary>
+/// The next phase of the current stage, lasting `length` ticks. The lines that follow belong to it.
+/// </summary>
+public static void entry_newphase(int length) { phase_stage[phase_count] = set_stage; phase_length[phase_count] = length; phase_lines[phase_count++] = 0; }
+
+/// <summary>
+/// A line of the current phase, waiting a random min to max ticks between patterns. Its enemies come
+/// on level grade, and a background line's on level 0.
+/// </summary>
+public static void entry_newline(int min, int max, int grade) { int line = phase_lines[phase_count - 1]++; line_min[phase_count - 1, line] = min; line_max[phase_count - 1, line] = max; line_grade[phase_count - 1, line] = grade; line_comes[phase_count - 1, line] = 0; }
+
+/// <summary>
+/// A pattern that the last line may bring, with its weight. Pattern 0 brings nothing.
+/// </summary>
+public static void entry_comeenemy(int pattern, int weight) { int line = phase_lines[phase_count - 1] - 1, come = line_comes[phase_count - 1, line]++; line_pattern[phase_count - 1, line, come] = pattern; line_weight[phase_count - 1, line, come] = weight; }
+
+public static void entry_newbgline(int min, int max) => entry_newline(min, max, 0);
+
+public static void entry_comeback(int pattern, int weight) => entry_comeenemy(pattern, weight);
+
+/// <summary>
+/// Moves to the next phase in the script: the first phase of stage 1 on the first call, and past a
+/// stage's last phase the first phase of the next. in_mcount takes the phase's length, and each of
+/// its lines starts from its wait.
+/// </summary>
+public static void start_phase() { now_phase = (now_phase + 1) % phase_count; in_mcount = phase_length[now_phase]; for (int line = 0; line < phase_lines[now_phase]; line++) line_count_down[line] = line_wait(line); }
+
+public static int line_wait(int line) => line_min[now_phase, line] + rand() % (line_max[now_phase, line] - line_min[now_phase, line] + 1);
+
+/// <summary>
+/// Counts a line of the current phase down. When its wait ends, it picks one of its patterns at
+/// random by weight, brings it, and waits for the pattern's waits and then a wait of its own.
+/// </summary>
+public static void line_move(int line) { if (--line_count_down[line] > 0) return; int total = 0, come; for (come = 0; come < line_comes[now_phase, line]; come++) total += line_weight[now_phase, line, come]; int pick = rand() % total; for (come = 0; pick >= line_weight[now_phase, line, come]; come++) pick -= line_weight[now_phase, line, come]; line_count_down[line] = come_pattern(line_pattern[now_phase, line, come], line_grade[now_phase, line]) + line_wait(line); }
+
+/// <summary>
+/// Brings a pattern on a level, each entry after the waits of the entries before it, at a place
+/// across the play area that it picks. Level 0 takes the background patterns. It returns the
+/// pattern's waits together.
+/// </summary>
+public static int come_pattern(int pattern, int level) { int place = rand() % 160, wait = 0; for (int n = 0; n < (level == 0 ? bkpt_len[pattern] : pt_len[pattern]); n++) { if (level == 0) back_come(bkpt_kind[pattern, n], place, wait); else enemy_come(pt_type[pattern, n], (place + pt_offset[pattern, n]) % 160, wait, level); wait += level == 0 ? bkpt_wait[pattern, n] : pt_wait[pattern, n]; } return wait; }
+
+/// <summary>
+/// An enemy of a type, a unit of e_industry on a level, entering above the play area at x = place *
+/// 4 and falling until it has crossed it. Its shape is (type - 1) % 4 (ellipse, box, pie, arc), its
+/// colour set its type, and odd types weave around their path.
+/// </summary>
+public static unsafe void enemy_come(int type, int place, int wait, int level) { int size = 8 + type % 3 * 4, weave = type % 2 * 16, y = enemy_value[type, 2] - size - weave, fall = 2 + 2 * enemy_value[type, 1]; fy(e_industry, (short)((type - 1) % 4), (short)(place * 4 + enemy_value[type, 0]), (short)y, 0, (short)fall, (short)(type * 40), (short)(weave / 2), (short)weave, (short)weave, 216, 296, (short)size, (short)size, (short)type, (short)((580 + size + weave - y) / fall + 1), (short)wait, (short)level); }
+
+/// <summary>
+/// A background piece of kind 1 to 8 on level 0: a slanted block in colour set 12 + kind, entering
+/// above the play area at x = place * 4 and falling 2 pixels a tick until it has crossed it.
+/// </summary>
+public static unsafe void back_come(int kind, int place, int wait) { int x = place * 4, w = 24 + kind * 8, h = 16 + kind * 6; gt(e_industry, 4, (short)x, (short)-h, (short)(x + w), (short)(kind * 4 - h), (short)(x + w), 0, (short)x, (short)(-kind * 4), 0, 2, (short)(12 + kind), (short)((580 + h) / 2 + 1), (short)wait, 0); }
+
+/// <summary>
+/// Once a tick, the enemy lines of the current phase.
+/// </summary>
+public static void enemy_move_check() { for (int line = 0; line < stage_lines[phase_stage[now_phase]]; line++) line_move(line); }
+
+/// <summary>
+/// Once a tick, the background lines of the current phase, which follow its enemy lines.
+/// </summary>
+public static void back_move_check() { for (int line = stage_lines[phase_stage[now_phase]]; line < phase_lines[now_phase]; line++) line_move(line); }
 
 public static void create_paturn() { }
 
