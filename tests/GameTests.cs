@@ -7,8 +7,8 @@ using static Paint;
 /// </summary>
 public unsafe class GameTests {
 static void script() { phase_count = 0; now_phase = -1; create_enemys(); }
-/// <summary>After the script, one phase of one stage: an enemy line on level 3 and a background line, run for 5 ticks.</summary>
-static void phase(int enemy_pattern, int back_pattern) { e_industry = engine(); script(); phase_count = 0; now_phase = -1; entry_stage(1, 1); entry_newphase(500); entry_newline(5, 5, 3); entry_comeenemy(enemy_pattern, 100); entry_newbgline(5, 5); entry_comeback(back_pattern, 100); start_phase(); for (int n = 0; n < 5; n++) { enemy_move_check(); back_move_check(); } }
+/// <summary>After the script, one phase of one stage: an enemy line on level 3, whose pattern 0 weighs nothing, and a background line, run for 5 ticks.</summary>
+static void phase(int enemy_pattern, int back_pattern) { e_industry = engine(); script(); phase_count = 0; now_phase = -1; entry_stage(1, 1); entry_newphase(500); entry_newline(5, 5, 3); entry_comeenemy(0, 0); entry_comeenemy(enemy_pattern, 100); entry_newbgline(5, 5); entry_comeback(back_pattern, 100); start_phase(); for (int n = 0; n < 5; n++) { enemy_move_check(); back_move_check(); } }
 static System.Collections.Generic.List<Ce_industry.Cunit> units(int level) { var live = new System.Collections.Generic.List<Ce_industry.Cunit>(); for (int n = 0; n < 500; n++) if (e_industry->unit2[level][n].lifetime > e_industry->now_time[level]) live.Add(e_industry->unit2[level][n]); live.Sort((u, v) => u.createtime - v.createtime); return live; }
 
 [Fact] public void move_key_with_the_button_up() { key_check = 1; key_shot = 1; key_down = 1; move_key(); Assert.Equal((0, 0, 0), (key_check, key_shot, key_down)); }
