@@ -7,7 +7,7 @@ if ! command -v wine >/dev/null || ! command -v Xvfb >/dev/null; then apt-get up
 if [ -z "${DISPLAY:-}" ]; then Xvfb :99 -screen 0 1024x768x24 >/dev/null 2>&1 & export DISPLAY=:99; sleep 2; fi
 export WINEDEBUG=-all
 case "${1:-}" in
-test) dotnet publish tests -c Release -o out/tests && timeout 900 wine out/tests/Program.Tests.exe ;;
+test) dotnet publish tests -c Release -o out/tests && timeout 900 wine out/tests/Program.Tests.exe -stopOnFail ;;
 start) dotnet publish src -c Release -o out/program && wine out/program/Program.exe ;;
 *) echo "usage: bash run.sh test|start" >&2; exit 2 ;;
 esac
