@@ -449,8 +449,8 @@ public static void entry_comeback(int pattern, int weight) => entry_comeenemy(pa
 
 /// <summary>
 /// Moves to the next phase in the script: the first phase of stage 1 on the first call, and past a
-/// stage's last phase the first phase of the next. in_mcount takes the phase's length, and each of
-/// its lines starts from its wait.
+/// stage's last phase the first phase of the next; past stage 5 the script starts again. in_mcount
+/// takes the phase's length, and each of its lines starts from its wait.
 /// </summary>
 public static void start_phase() { now_phase = (now_phase + 1) % phase_count; in_mcount = phase_length[now_phase]; for (int line = 0; line < phase_lines[now_phase]; line++) line_count_down[line] = line_wait(line); }
 
