@@ -6,11 +6,16 @@ internal partial class Module {
 [DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int AdjustWindowRect(tagRECT* p0, uint p1, int p2);
 
 /// <summary>
+/// A zeroed struct on the native heap, as a C++ global of that class starts.
+/// </summary>
+public static unsafe T* alloc<T>() where T : unmanaged => (T*)NativeMemory.AllocZeroed((nuint)sizeof(T));
+
+/// <summary>
 /// Makes and sets up the four structs and connects them: Ce_industry draws into the 640 by 580 play
 /// area of the back buffer, and both it and Cf_industry mark the tile grid. Then the stage script
 /// and its first phase.
 /// </summary>
-public static unsafe void create_game() { e_industry = fm((Ce_industry*)NativeMemory.AllocZeroed((nuint)sizeof(Ce_industry))); f_industry = hj((Cf_industry*)NativeMemory.AllocZeroed((nuint)sizeof(Cf_industry))); j_industry = ip((Cj_industry*)NativeMemory.AllocZeroed((nuint)sizeof(Cj_industry))); s_industry = jc((Cs_industry*)NativeMemory.AllocZeroed((nuint)sizeof(Cs_industry))); HDC__* buffer = bfDC; gh(e_industry, &buffer, 0, 0, 640, 580); e_industry->dest = *(tagRECT*)&e_industry->x1_; hi(e_industry, j_industry); ig(f_industry, j_industry); fixed (HDC__** dc = &bfDC) ii(f_industry, dc); create_enemys(); start_phase(); }
+public static unsafe void create_game() { e_industry = fm(alloc<Ce_industry>()); f_industry = hj(alloc<Cf_industry>()); j_industry = ip(alloc<Cj_industry>()); s_industry = jc(alloc<Cs_industry>()); HDC__* buffer = bfDC; gh(e_industry, &buffer, 0, 0, 640, 580); e_industry->dest = *(tagRECT*)&e_industry->x1_; hi(e_industry, j_industry); ig(f_industry, j_industry); fixed (HDC__** dc = &bfDC) ii(f_industry, dc); create_enemys(); start_phase(); }
 
 /// <summary>
 /// One tick: the mouse, the stage script, the clocks and the sound queue, then the frame. The tile
