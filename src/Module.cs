@@ -38,7 +38,7 @@ internal partial class Module {
 [DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int ShowWindow(HWND__* p0, int p1);
 [DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int MoveWindow(HWND__* p0, int p1, int p2, int p3, int p4, int p5);
 [DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int SetWindowLongA(HWND__* p0, int p1, int p2);
-[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int KillTimer(HWND__* p0, uint p1);
+[DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int KillTimer(HWND__* p0, nuint p1);
 [DllImport("gdi32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe int SetBkMode(HDC__* p0, int p1);
 [DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe void* LoadImageA(HINSTANCE__* p0, sbyte* p1, uint p2, int p3, int p4, uint p5);
 [DllImport("user32.dll"), SuppressUnmanagedCodeSecurity] public static extern unsafe HDC__* GetDC(HWND__* p0);
