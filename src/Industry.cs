@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 
 // The four C++ classes of Module as structs, with the members that its functions read and write.
-// Their member functions are Module's short-named statics that take the struct pointer first.
+// Their member functions are Module's statics that take the struct pointer first.
 
 /// <summary>
 /// Effect units drawn with GDI: 500 units on each of levels 0 to 6, 256 brushes, pens and colour
@@ -38,7 +38,8 @@ public int bmdevicepointon; public Cj_industry* bmdevicepoint; public HDC__** bf
 }
 
 /// <summary>
-/// 16-pixel dirty tiles: a 45 by 45 grid with two levels, and the rectangles that ix and iy make.
+/// 16-pixel dirty tiles: a 45 by 45 grid with two levels, and the rectangles that tile_rects and
+/// tile_rects_either make.
 /// </summary>
 public unsafe struct Cj_industry {
 public int motionnow, soft, size, yoko_size, kuriout_count;

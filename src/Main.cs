@@ -15,14 +15,14 @@ public static unsafe T* alloc<T>() where T : unmanaged => (T*)NativeMemory.Alloc
 /// area of the back buffer, and both it and Cf_industry mark the tile grid. Then the stage script
 /// and its first phase.
 /// </summary>
-public static unsafe void create_game() { e_industry = fm(alloc<Ce_industry>()); f_industry = hj(alloc<Cf_industry>()); j_industry = ip(alloc<Cj_industry>()); s_industry = jc(alloc<Cs_industry>()); HDC__* buffer = bfDC; gh(e_industry, &buffer, 0, 0, 640, 580); e_industry->dest = *(tagRECT*)&e_industry->x1_; hi(e_industry, j_industry); ig(f_industry, j_industry); fixed (HDC__** dc = &bfDC) ii(f_industry, dc); create_enemys(); start_phase(); }
+public static unsafe void create_game() { e_industry = create_effects(alloc<Ce_industry>()); f_industry = create_colours(alloc<Cf_industry>()); j_industry = create_tiles(alloc<Cj_industry>()); s_industry = create_sounds(alloc<Cs_industry>()); HDC__* buffer = bfDC; set_area(e_industry, &buffer, 0, 0, 640, 580); e_industry->dest = *(tagRECT*)&e_industry->x1_; attach_tiles(e_industry, j_industry); attach_tiles(f_industry, j_industry); fixed (HDC__** dc = &bfDC) attach_buffer(f_industry, dc); create_enemys(); start_phase(); }
 
 /// <summary>
 /// One tick: the mouse, the stage script, the clocks and the sound queue, then the frame. The tile
-/// levels swap, hg clears the play area of the back buffer, fv draws levels 0 to 6 into it, and jb
-/// copies the changed tiles to the window.
+/// levels swap, fade_area clears the play area of the back buffer, draw_levels draws levels 0 to 6
+/// into it, and copy_changed copies the changed tiles to the window.
 /// </summary>
-public static unsafe void tick() { move_key(); enemy_move(); fq(e_industry); jh(s_industry); HDC__* buffer = bfDC, window = myDC; iv(j_industry); hg(e_industry, &buffer, 0); fv(e_industry, &buffer, 0, 6); jb(j_industry, &window, 0, 0, 640, 580, &buffer, 0, 0); }
+public static unsafe void tick() { move_key(); enemy_move(); tick_clocks(e_industry); play_queued(s_industry); HDC__* buffer = bfDC, window = myDC; swap_tiles(j_industry); fade_area(e_industry, &buffer, 0); draw_levels(e_industry, &buffer, 0, 6); copy_changed(j_industry, &window, 0, 0, 640, 580, &buffer, 0, 0); }
 
 /// <summary>
 /// The game's window procedure: a tick on each WM_TIMER, and on WM_DESTROY the timer stops and the
