@@ -43,7 +43,7 @@ public int bmdevicepointon; public Cj_industry* bmdevicepoint; public HDC__** bf
 /// </summary>
 public unsafe struct Cj_industry {
 public int motionnow, soft, size, yoko_size, kuriout_count;
-public fixed int sinpoint[45], cospoint[45], kurihirogekazu[2], kurihirogeonoff[2];
+public fixed int column_x[45], row_y[45], kurihirogekazu[2], kurihirogeonoff[2];
 public Arr2<Arr45<Arr45<byte>>> kurihiroge;
 public fixed int kuriout_rectx[2025], kuriout_recty[2025], kuriout_rectx2[2025], kuriout_recty2[2025];
 }

@@ -179,9 +179,9 @@ public static unsafe void set_colour_set(Ce_industry* a, short c_p, short no, sh
 /// <summary>
 /// Selects one entry of colour set c_p into the DC, plus a null object on the other side. Stock
 /// object 5 is NULL_BRUSH for outline sets, and 8 is NULL_PEN for filled sets. The entry is paturn
-/// + zzzzz + (int)(count * menori) * paturn2, so menori must keep count * menori within the set.
+/// + pass + (int)(count * menori) * paturn2, so menori must keep count * menori within the set.
 /// </summary>
-public static unsafe void select_colour(Ce_industry* a, HDC__ **hdc, short c_p, short c, short mc, short zzzzz) { if (a->colp[c_p].no == 0) { SelectObject(*hdc, GetStockObject(5)); SelectObject(*hdc, a->pens[a->colp[c_p].paturn + zzzzz + (int)(a->colp[c_p].count * a->menori) * a->colp[c_p].paturn2]); } else { SelectObject(*hdc, GetStockObject(8)); SelectObject(*hdc, a->brushes[a->colp[c_p].paturn + zzzzz + (int)(a->colp[c_p].count * a->menori) * a->colp[c_p].paturn2]); } }
+public static unsafe void select_colour(Ce_industry* a, HDC__ **hdc, short c_p, short c, short mc, short pass) { if (a->colp[c_p].no == 0) { SelectObject(*hdc, GetStockObject(5)); SelectObject(*hdc, a->pens[a->colp[c_p].paturn + pass + (int)(a->colp[c_p].count * a->menori) * a->colp[c_p].paturn2]); } else { SelectObject(*hdc, GetStockObject(8)); SelectObject(*hdc, a->brushes[a->colp[c_p].paturn + pass + (int)(a->colp[c_p].count * a->menori) * a->colp[c_p].paturn2]); } }
 
 public static unsafe void set_clip(Ce_industry* a, int x1, int y1, int x2, int y2) { a->x1_ = x1; a->y1_ = y1; a->x2_ = x2; a->y2_ = y2; }
 
@@ -236,7 +236,7 @@ public static unsafe void free_all_slots(Ce_industry* a) { int index; for (int n
 /// count 10, a duration of 100 and 50 ticks elapsed, the step is 10 * 50 / 100 = 5. That step is
 /// multiplied by paturn2 and added to paturn. Brush entries (no == 1) give width 0.
 /// </summary>
-public static unsafe short pen_width(Ce_industry* a, Ce_industry.Cunit* z_unit) { int width = a->colp[z_unit->patu[1]].no == 1 ? 0 : (int)a->bakending[a->colp[z_unit->patu[1]].paturn + a->colp[z_unit->patu[1]].count * (z_unit->lifetime - z_unit->createtime - (z_unit->lifetime - a->now_time[a->touchnow_level])) / (z_unit->lifetime - z_unit->createtime) * a->colp[z_unit->patu[1]].paturn2]; return (short)width; }
+public static unsafe short pen_width(Ce_industry* a, Ce_industry.Cunit* unit) { int width = a->colp[unit->patu[1]].no == 1 ? 0 : (int)a->bakending[a->colp[unit->patu[1]].paturn + a->colp[unit->patu[1]].count * (unit->lifetime - unit->createtime - (unit->lifetime - a->now_time[a->touchnow_level])) / (unit->lifetime - unit->createtime) * a->colp[unit->patu[1]].paturn2]; return (short)width; }
 
 /// <summary>
 /// Four-value form of add_unit. It does not check now_count, and it returns the slot.
@@ -378,7 +378,7 @@ public static unsafe bool next_entry(Cf_industry* a, short* unit_pointa, byte lv
 /// </summary>
 public static unsafe short curve(Cf_industry* a, short p1, short p2, short count, short count_max, sbyte type) { if (count_max == 0) count_max = 1; if (count < 0) count = 0; switch (type) { case 0: return p1; case 1: return (short)((p1 - p2) * count / count_max + p2); case 2: if (count * 2 > count_max) return (short)((p1 - p2) * (count * 2 - count_max) / count_max + p2); else return (short)((p1 - p2) * (count_max - count * 2) / count_max + p2); case 3: return (short)(a->sinparsent[count * 512 / count_max] * (p1 - p2) + p2); case 4: return (short)(a->sinparsent[(count_max - count) * 512 / count_max] * (p2 - p1) + p1); default: return 0; } }
 
-public static unsafe void attach_tiles(Cf_industry* a, Cj_industry* j_indus) { a->bmdevicepointon = 1; a->bmdevicepoint = j_indus; }
+public static unsafe void attach_tiles(Cf_industry* a, Cj_industry* j_industry) { a->bmdevicepointon = 1; a->bmdevicepoint = j_industry; }
 
 public static unsafe void attach_buffer(Cf_industry* a, HDC__ **buffer_dc) { a->bf3DC = buffer_dc; }
 
@@ -975,11 +975,11 @@ public static void get_endback2(int mn, int mx) { if (check1 == 1) return; check
 public static void get_endback() { check1 = 0; check3 = 1; get_endback2(0, 250); for (int section = 0; section < 6; section++) get_endback2(section * 475 + 250, (section + 1) * 475 + 250); get_endback2(3100, 3350); get_endback2(3350, 3700); }
 
 /// <summary>
-/// Sets up a 45 by 45 grid of 16-pixel tiles, which covers 720 pixels on each side. sinpoint and
-/// cospoint hold each column's and each row's pixel start. yoko_size, 1200 * 85 / 100 = 1020, is
+/// Sets up a 45 by 45 grid of 16-pixel tiles, which covers 720 pixels on each side. column_x and
+/// row_y hold each column's and each row's pixel start. yoko_size, 1200 * 85 / 100 = 1020, is
 /// how many marked tiles switch a level to whole-area copying.
 /// </summary>
-public static unsafe Cj_industry* create_tiles(Cj_industry* a) { a->motionnow = 0; a->soft = 1; a->size = 1200; a->yoko_size = a->size * 85 / 100; int index; for (index = 0; index < 45; index++) a->sinpoint[index] = index * 16; for (index = 0; index < 45; index++) a->cospoint[index] = index * 16; return a; }
+public static unsafe Cj_industry* create_tiles(Cj_industry* a) { a->motionnow = 0; a->soft = 1; a->size = 1200; a->yoko_size = a->size * 85 / 100; int index; for (index = 0; index < 45; index++) a->column_x[index] = index * 16; for (index = 0; index < 45; index++) a->row_y[index] = index * 16; return a; }
 
 public static unsafe void delete_tiles(Cj_industry* a) { }
 
@@ -1013,18 +1013,18 @@ public static unsafe void copy_last_tiles(Cj_industry* a, HDC__ **@out, int x1, 
 /// <summary>
 /// Turns the marked 16-pixel tiles of one level into a list of rectangles for the area x1,y1 to
 /// x2,y2. For each tile row, each run of marked columns becomes one rectangle. Its left edge is
-/// sinpoint[start column] and its right edge is sinpoint[first unmarked column], clipped to x1 and
+/// column_x[start column] and its right edge is column_x[first unmarked column], clipped to x1 and
 /// x2+1. Example: with tiles 3 and 4 marked and x1 = 0, the rectangle spans x = 48 to 80. It
 /// returns false when no rectangle was produced. When the level's whole-area flag is set, the
 /// single rectangle is the full request.
 /// </summary>
-public static unsafe bool tile_rects(Cj_industry* a, int level, int x1, int y1, int x2, int y2) { int runStart = 0; if (x1 < 0) x1 = 0; if (y1 < 0) y1 = 0; if (a->kurihirogeonoff[level] != 0) { a->kuriout_rectx[0] = x1; a->kuriout_recty[0] = y1; a->kuriout_rectx2[0] = x2; a->kuriout_recty2[0] = y2; a->kuriout_count = 1; return true; } else { a->kuriout_count = 0; for (int row = y1 / 16; row <= (y2 + 1) / 16; row++) { int inRun = 0, bottom, top = a->cospoint[row]; bottom = (row + 1) * 16; if (top < y1) top = y1; if (bottom > y2) bottom = y2; int col; for (col = x1 / 16; col <= (x2 + 1) / 16; col++) if (a->kurihiroge[level][col][row] == 1) { if (inRun == 0) {inRun = 1; runStart = col; } } else if (inRun == 1) { inRun = 0; a->kuriout_rectx[a->kuriout_count] = a->sinpoint[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->sinpoint[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } if (inRun == 1) { a->kuriout_rectx[a->kuriout_count] = a->sinpoint[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->sinpoint[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } } if (a->kuriout_count == 0) return false; else return true; } }
+public static unsafe bool tile_rects(Cj_industry* a, int level, int x1, int y1, int x2, int y2) { int runStart = 0; if (x1 < 0) x1 = 0; if (y1 < 0) y1 = 0; if (a->kurihirogeonoff[level] != 0) { a->kuriout_rectx[0] = x1; a->kuriout_recty[0] = y1; a->kuriout_rectx2[0] = x2; a->kuriout_recty2[0] = y2; a->kuriout_count = 1; return true; } else { a->kuriout_count = 0; for (int row = y1 / 16; row <= (y2 + 1) / 16; row++) { int inRun = 0, bottom, top = a->row_y[row]; bottom = (row + 1) * 16; if (top < y1) top = y1; if (bottom > y2) bottom = y2; int col; for (col = x1 / 16; col <= (x2 + 1) / 16; col++) if (a->kurihiroge[level][col][row] == 1) { if (inRun == 0) {inRun = 1; runStart = col; } } else if (inRun == 1) { inRun = 0; a->kuriout_rectx[a->kuriout_count] = a->column_x[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->column_x[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } if (inRun == 1) { a->kuriout_rectx[a->kuriout_count] = a->column_x[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->column_x[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } } if (a->kuriout_count == 0) return false; else return true; } }
 
 /// <summary>
 /// Union form of tile_rects. A tile counts when it is marked in level 0 or level 1, and whole-area mode
 /// applies if either level is in it.
 /// </summary>
-public static unsafe bool tile_rects_either(Cj_industry* a, int x1, int y1, int x2, int y2) { int runStart = 0; if (x1 < 0) x1 = 0; if (y1 < 0) y1 = 0; if (a->kurihirogeonoff[0] != 0 || a->kurihirogeonoff[1] != 0) { a->kuriout_rectx[0] = x1; a->kuriout_recty[0] = y1; a->kuriout_rectx2[0] = x2; a->kuriout_recty2[0] = y2; a->kuriout_count = 1; return true; } else { a->kuriout_count = 0; for (int row = y1 / 16; row <= (y2 + 1) / 16; row++) { int inRun = 0, bottom, top = a->cospoint[row]; bottom = (row + 1) * 16; if (top < y1) top = y1; if (bottom > y2) bottom = y2; int col; for (col = x1 / 16; col <= (x2 + 1) / 16; col++) if (a->kurihiroge[0][col][row] != 0 || a->kurihiroge[1][col][row] != 0) { if (inRun == 0) {inRun = 1; runStart = col; } } else if (inRun == 1) { inRun = 0; a->kuriout_rectx[a->kuriout_count] = a->sinpoint[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->sinpoint[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } if (inRun == 1) { a->kuriout_rectx[a->kuriout_count] = a->sinpoint[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->sinpoint[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } } if (a->kuriout_count == 0) return false; else return true; } }
+public static unsafe bool tile_rects_either(Cj_industry* a, int x1, int y1, int x2, int y2) { int runStart = 0; if (x1 < 0) x1 = 0; if (y1 < 0) y1 = 0; if (a->kurihirogeonoff[0] != 0 || a->kurihirogeonoff[1] != 0) { a->kuriout_rectx[0] = x1; a->kuriout_recty[0] = y1; a->kuriout_rectx2[0] = x2; a->kuriout_recty2[0] = y2; a->kuriout_count = 1; return true; } else { a->kuriout_count = 0; for (int row = y1 / 16; row <= (y2 + 1) / 16; row++) { int inRun = 0, bottom, top = a->row_y[row]; bottom = (row + 1) * 16; if (top < y1) top = y1; if (bottom > y2) bottom = y2; int col; for (col = x1 / 16; col <= (x2 + 1) / 16; col++) if (a->kurihiroge[0][col][row] != 0 || a->kurihiroge[1][col][row] != 0) { if (inRun == 0) {inRun = 1; runStart = col; } } else if (inRun == 1) { inRun = 0; a->kuriout_rectx[a->kuriout_count] = a->column_x[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->column_x[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } if (inRun == 1) { a->kuriout_rectx[a->kuriout_count] = a->column_x[runStart]; a->kuriout_rectx2[a->kuriout_count] = a->column_x[col]; a->kuriout_recty[a->kuriout_count] = top; a->kuriout_recty2[a->kuriout_count] = bottom; if (a->kuriout_rectx[a->kuriout_count] < x1) a->kuriout_rectx[a->kuriout_count] = x1; if (a->kuriout_rectx2[a->kuriout_count] > x2 + 1) a->kuriout_rectx2[a->kuriout_count] = x2+1; a->kuriout_count++; } } if (a->kuriout_count == 0) return false; else return true; } }
 
 /// <summary>
 /// Marks every 16-pixel tile the rectangle touches as changed, including the tile that holds x2+1
@@ -1048,13 +1048,13 @@ public static unsafe void delete_sounds(Cs_industry* a) { }
 
 /// <summary>
 /// Plays a sound with PlaySound. The flag value combines SND_FILENAME and SND_ASYNC, so the entry
-/// at game_point[nomber] must begin with the sound's file name, and the call returns at once.
+/// at game_point[number] must begin with the sound's file name, and the call returns at once.
 /// lasttime keeps the tick when the current sound is expected to end (now + poattime), and
 /// lastpoint keeps that sound's priority. With power 0, a sound is dropped if a higher-ranked one
 /// (lower lasttime value) is still playing. It is also dropped if a sound of the same rank started
 /// less than 100 ms ago. Any nonzero power always plays.
 /// </summary>
-public static unsafe void play_sound(Cs_industry* a, short nomber, sbyte power) { if (a->onoff == 0) return; int now = (int)GetTickCount(); if (power == 0 && a->game_point[nomber].lasttime > a->lastpoint && now < a->lasttime) return; if (power == 0 && a->game_point[nomber].lasttime == a->lastpoint && now < a->lasttime - a->game_point[nomber].poattime + 100) return; a->lasttime = now + a->game_point[nomber].poattime; a->lastpoint = (short)a->game_point[nomber].lasttime; PlaySoundA((sbyte*)&a->game_point[nomber], null, 131073); }
+public static unsafe void play_sound(Cs_industry* a, short number, sbyte power) { if (a->onoff == 0) return; int now = (int)GetTickCount(); if (power == 0 && a->game_point[number].lasttime > a->lastpoint && now < a->lasttime) return; if (power == 0 && a->game_point[number].lasttime == a->lastpoint && now < a->lasttime - a->game_point[number].poattime + 100) return; a->lasttime = now + a->game_point[number].poattime; a->lastpoint = (short)a->game_point[number].lasttime; PlaySoundA((sbyte*)&a->game_point[number], null, 131073); }
 
 /// <summary>
 /// Queues sound `number` to play after `count` ticks. It uses the first free slot among the first

@@ -23,7 +23,7 @@ var f = alloc<Cf_industry>(); set_entry(f, 10, 14, 0, 40, 100, 60, 0, 8);
 for (int n = 0; n < 5; n++) Assert.Equal((10 * n, 100 - 10 * n, 2 * n), ((int)f->MONEYcolor[10 + n].x, (int)f->MONEYcolor[10 + n].y, (int)f->MONEYcolor[10 + n].angle)); }
 
 [Fact] public void tiles_are_marked_once_and_turned_into_rectangles() {
-var j = create_tiles(alloc<Cj_industry>()); Assert.Equal((0, 1, 1020, 48), (j->motionnow, j->soft, j->yoko_size, j->sinpoint[3]));
+var j = create_tiles(alloc<Cj_industry>()); Assert.Equal((0, 1, 1020, 48), (j->motionnow, j->soft, j->yoko_size, j->column_x[3]));
 mark_changed(j, -5, -5, 20, 10); mark_changed(j, 0, 0, 20, 10); Assert.Equal((1, 1, 2), (j->kurihiroge[1][0][0], j->kurihiroge[1][1][0], j->kurihirogekazu[1]));
 j->kurihiroge[0][3][0] = 1; j->kurihiroge[0][4][0] = 1; Assert.True(tile_rects(j, 0, 0, 0, 639, 15));
 Assert.Equal((1, 48, 80, 0, 15), (j->kuriout_count, j->kuriout_rectx[0], j->kuriout_rectx2[0], j->kuriout_recty[0], j->kuriout_recty2[0]));
