@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
@@ -109,7 +108,7 @@ public static unsafe short make_pens(Ce_industry* a, int count, int size_1, int 
 /// through 6 by one tick. The flag is a plain field, not a lock, so this ordering holds only when
 /// both sides run on the same loop.
 /// </summary>
-public static unsafe void tick_clocks(Ce_industry* a) { while (a->flash == 1) { } a->flash = 1; tick_clocks(a, (short)0, (short)6); a->flash = 0; }
+public static unsafe void tick_clocks(Ce_industry* a) { while (a->flash == 1) { } a->flash = 1; tick_clocks(a, 0, 6); a->flash = 0; }
 
 /// <summary>
 /// Eases from s2 toward s1 as c goes from 0 to mc, using shape gpt. gpt 0, or s1 equal to s2,
@@ -236,7 +235,7 @@ public static unsafe void free_all_slots(Ce_industry* a) { int index; for (int n
 /// count 10, a duration of 100 and 50 ticks elapsed, the step is 10 * 50 / 100 = 5. That step is
 /// multiplied by paturn2 and added to paturn. Brush entries (no == 1) give width 0.
 /// </summary>
-public static unsafe short pen_width(Ce_industry* a, Ce_industry.Cunit* unit) { int width = a->colp[unit->patu[1]].no == 1 ? 0 : (int)a->bakending[a->colp[unit->patu[1]].paturn + a->colp[unit->patu[1]].count * (unit->lifetime - unit->createtime - (unit->lifetime - a->now_time[a->touchnow_level])) / (unit->lifetime - unit->createtime) * a->colp[unit->patu[1]].paturn2]; return (short)width; }
+public static unsafe short pen_width(Ce_industry* a, Ce_industry.Cunit* unit) { return (short)(a->colp[unit->patu[1]].no == 1 ? 0 : a->bakending[a->colp[unit->patu[1]].paturn + a->colp[unit->patu[1]].count * (unit->lifetime - unit->createtime - (unit->lifetime - a->now_time[a->touchnow_level])) / (unit->lifetime - unit->createtime) * a->colp[unit->patu[1]].paturn2]); }
 
 /// <summary>
 /// Four-value form of add_unit. It does not check now_count, and it returns the slot.
@@ -312,7 +311,7 @@ public static unsafe void set_passes(Ce_industry* a, short level, short gra_pt) 
 /// cursor stays on the returned slot. Once the caller gives that slot a future lifetime, the next
 /// call steps past it.
 /// </summary>
-public static unsafe short find_slot(Ce_industry* a, short level) { short tries = 499; while (a->unit2[level][a->point[level]].lifetime >= a->now_time[level] && tries > 0) { a->point[level]++; if (a->point[level] >= 500) a->point[level] = 0; tries--; } short slot = a->point[level]; return slot; }
+public static unsafe short find_slot(Ce_industry* a, short level) { short tries = 499; while (a->unit2[level][a->point[level]].lifetime >= a->now_time[level] && tries > 0) { a->point[level]++; if (a->point[level] >= 500) a->point[level] = 0; tries--; } return a->point[level]; }
 
 /// <summary>
 /// Advances now_time for levels l1 to l2 inclusive. Level 0 also counts the shared count down by
@@ -358,7 +357,7 @@ public static unsafe void set_entry(Cf_industry* a, short nom1, short nom2, shor
 /// Returns the first colour entry that is not in use. The scan has no bound, so a free entry must
 /// exist.
 /// </summary>
-public static unsafe short free_entry(Cf_industry* a) { short index = 0; while (a->MONEYcolor[index].onoff == 1) { index++; } short free = index; return free; }
+public static unsafe short free_entry(Cf_industry* a) { short index = 0; while (a->MONEYcolor[index].onoff == 1) { index++; } return index; }
 
 public static unsafe void rewind_entries(Cf_industry* a) => a->MONEYnow = 0;
 
@@ -1067,5 +1066,5 @@ public static unsafe void queue_sound(Cs_industry* a, short number, short count)
 /// Counts down every queued sound by one tick. A sound plays through play_sound with power 0 on the tick
 /// its count reaches 0 or below, so a count of 1 plays on the next call.
 /// </summary>
-public static unsafe void play_queued(Cs_industry* a) { for (short slot = 0; slot < 64; slot++) if (a->playnow[slot].no == 1) {a->playnow[slot].count = (int)(a->playnow[slot].count-1); if (a->playnow[slot].count <= 0) { a->playnow[slot].no = 0; play_sound(a, a->playnow[slot].number, 0); } } }
+public static unsafe void play_queued(Cs_industry* a) { for (short slot = 0; slot < 64; slot++) if (a->playnow[slot].no == 1) {a->playnow[slot].count = a->playnow[slot].count-1; if (a->playnow[slot].count <= 0) { a->playnow[slot].no = 0; play_sound(a, a->playnow[slot].number, 0); } } }
 }
