@@ -80,9 +80,10 @@ public static unsafe void create_math(Ce_industry.Ce_math *a) { int slope; float
 
 /// <summary>
 /// Sets Ce_industry up: the Ce_math tables, nami[0] as Ce_math's ease binuchika (0 at index 0 to 1
-/// at 512), the black brush and pen 0 with which fade_area clears, and the colour sets that draw_unit draws with.
-/// Sets 1 to 12, one per enemy type, are eight pens 3 wide fading from a bright colour to its half;
-/// sets 13 to 20, one per background kind, are eight filled brushes from a dark blue to a darker.
+/// at 512), the black brush and pen 0 with which fade_area clears, and the colour sets that
+/// draw_unit draws with. Sets 1 to 12, one per enemy type, are eight pens 3 wide fading from a
+/// bright colour to its half; sets 13 to 20, one per background kind, are eight filled brushes from
+/// a dark blue to a darker.
 /// </summary>
 public static unsafe Ce_industry* create_effects(Ce_industry* a) { create_math(&a->math); for (int n = 0; n < 513; n++) a->nami[0][n] = a->math.binuchika[n]; a->bmbrushes[0] = CreateSolidBrush(0); a->bmpens[0] = CreatePen(0, 1, 0); for (short n = 1; n <= 12; n++) { uint c = (uint)(n * 0x2F5A17) & 0xFFFFFF | 0x404040; set_colour_set(a, n, 0, make_pens(a, 8, 3, 3, c, c >> 1 & 0x7F7F7F), 1, 7); } for (short n = 13; n <= 20; n++) set_colour_set(a, n, 1, make_brushes(a, 8, (uint)(0x603820 + (n - 13) * 0x081008), 0x201008), 1, 7); return a; }
 
@@ -143,13 +144,16 @@ public static unsafe void draw_levels(Ce_industry* a, HDC__ **hdc, int first_lev
 /// Draws one unit as it stands on the clock of touchnow_level, t = unit_count - draw_hazimari ticks
 /// after it began; menori and menori2 are that progress from 0 to 1. The low three bits of patu[0]
 /// give the shape: 0 Ellipse, 1 Rectangle, 2 Pie and 3 Arc around a centre p1x,p1y moving by mx,my
-/// each tick, set at angle a (step ma) and radius r to mr (add_unit, add_unit_angles, add_unit_sizes, add_unit_sizes_random), sized p3 to p4, Pie and
-/// Arc running from angle ma2 to angle r2; 4 Polygon and 5 Polyline through the corners p1 to p4
-/// moving by mx,my (add_corners, add_corners_random); 6 Polygon of add_moving_corners's corners, each also moving by its own pair; 7 Polygon
-/// of add_points's four points, each at its own angle, angle step, radius and radius step around its corner.
-/// Bit 8 sizes the height p5 to p6 (add_unit_sizes, add_unit_sizes_random), and bit 16 adds createtime2 to t (add_unit_sizes_random, add_corners_random). Colour set
-/// patu[1] is selected with select_colour, touchzan choosing the pass. With a tile grid attached, the box
-/// drawn, widened by pen_width's pen width and cut to the clip, is marked with mark_changed.
+/// each tick, set at angle a (step ma) and radius r to mr (add_unit, add_unit_angles,
+/// add_unit_sizes, add_unit_sizes_random), sized p3 to p4, Pie and Arc running from angle ma2 to
+/// angle r2; 4 Polygon and 5 Polyline through the corners p1 to p4 moving by mx,my (add_corners,
+/// add_corners_random); 6 Polygon of add_moving_corners's corners, each also moving by its own
+/// pair; 7 Polygon of add_points's four points, each at its own angle, angle step, radius and
+/// radius step around its corner. Bit 8 sizes the height p5 to p6 (add_unit_sizes,
+/// add_unit_sizes_random), and bit 16 adds createtime2 to t (add_unit_sizes_random,
+/// add_corners_random). Colour set patu[1] is selected with select_colour, touchzan choosing the
+/// pass. With a tile grid attached, the box drawn, widened by pen_width's pen width and cut to the
+/// clip, is marked with mark_changed.
 /// </summary>
 public static unsafe void draw_unit(Ce_industry* a, HDC__ **hdc, Ce_industry.Cunit* unit) { int kind = unit->patu[0] & 7, t = a->unit_count - a->draw_hazimari + ((unit->patu[0] & 16) != 0 ? unit->createtime2 : 0), x1, y1, x2, y2; a->menori = a->menori2 = (float)(a->unit_count - a->draw_hazimari) / a->unit_count; select_colour(a, hdc, unit->patu[1], a->draw_hazimari, a->unit_count, (short)(a->touchzan > 0 ? a->touchzan - 1 : 0)); if (kind < 4) { int angle = (unit->a + unit->ma * t) & 511, radius = ease_by_progress(a, unit->mr, unit->r), x = unit->p1x + unit->mx * t + (int)(a->math.cos[angle] * radius), y = unit->p1y + unit->my * t + (int)(a->math.sin[angle] * radius), w = ease(a, 2, a->draw_hazimari, a->unit_count, unit->p3, unit->p4), h = (unit->patu[0] & 8) != 0 ? ease(a, 2, a->draw_hazimari, a->unit_count, unit->p5, unit->p6) : w; x1 = x - w; y1 = y - h; x2 = x + w; y2 = y + h; int sx = x + (int)(a->math.cos[unit->ma2 & 511] * w), sy = y + (int)(a->math.sin[unit->ma2 & 511] * h), ex = x + (int)(a->math.cos[unit->r2 & 511] * w), ey = y + (int)(a->math.sin[unit->r2 & 511] * h); if (kind == 0) Ellipse(*hdc, x1, y1, x2, y2); else if (kind == 1) Rectangle(*hdc, x1, y1, x2, y2); else if (kind == 2) Pie(*hdc, x1, y1, x2, y2, sx, sy, ex, ey); else Arc(*hdc, x1, y1, x2, y2, sx, sy, ex, ey); } else { tagPOINT* pt = stackalloc tagPOINT[4]; short* px = stackalloc short[] { unit->p1x, unit->p2x, unit->p3x, unit->p4x }, py = stackalloc short[] { unit->p1y, unit->p2y, unit->p3y, unit->p4y }, angle = stackalloc short[] { unit->a, unit->ma, unit->a2, unit->a3 }, radius = stackalloc short[] { unit->r, unit->mr, unit->r3, unit->mr2 }, step = stackalloc short[] { unit->ma2, unit->r2, unit->createtime2, unit->ma4 }, rstep = stackalloc short[] { unit->p3, unit->p4, unit->p5, unit->p6 }; x1 = y1 = int.MaxValue; x2 = y2 = int.MinValue; for (int n = 0; n < 4; n++) { pt[n].x = px[n] + unit->mx * t; pt[n].y = py[n] + unit->my * t; if (kind == 6) { pt[n].x += angle[n] * t; pt[n].y += radius[n] * t; } else if (kind == 7) { int an = (angle[n] + step[n] * t) & 511, r = radius[n] + rstep[n] * t; pt[n].x += (int)(a->math.cos[an] * r); pt[n].y += (int)(a->math.sin[an] * r); } x1 = System.Math.Min(x1, pt[n].x); y1 = System.Math.Min(y1, pt[n].y); x2 = System.Math.Max(x2, pt[n].x); y2 = System.Math.Max(y2, pt[n].y); } if (kind == 5) Polyline(*hdc, pt, 4); else Polygon(*hdc, pt, 4); } if (a->bmdevicepointon == 0) return; int width = pen_width(a, unit); x1 -= width; y1 -= width; x2 += width; y2 += width; if (x1 < a->x2_ && y1 < a->y2_ && x2 > a->x1_ && y2 > a->y1_) mark_changed(a->bmdevicepoint, x1, y1, System.Math.Min(x2, a->x2_), System.Math.Min(y2, a->y2_)); }
 
@@ -270,9 +274,9 @@ public static unsafe void add_corners_random(Ce_industry* a, short b_paturn, sho
 public static unsafe void add_points(Ce_industry* a, short b_paturn, short x1, short y1, short a1, short ma1, short r1, short ar1, short x2, short y2, short a2, short ma2, short r2, short ar2, short x3, short y3, short a3, short ma3, short r3, short ar3, short x4, short y4, short a4, short ma4, short r4, short ar4, short mx, short my, short c_paturn, short count, short wait, short level) { if (a->now_count[level] >= 500) return; short slot = find_slot(a, level); a->unit2[level][slot].patu[0] = b_paturn; a->unit2[level][slot].p1x = x1; a->unit2[level][slot].p1y = y1; a->unit2[level][slot].a = a1; a->unit2[level][slot].ma2 = ma1; a->unit2[level][slot].r = r1; a->unit2[level][slot].p3 = ar1; a->unit2[level][slot].p2x = x2; a->unit2[level][slot].p2y = y2; a->unit2[level][slot].ma = a2; a->unit2[level][slot].r2 = ma2; a->unit2[level][slot].mr = r2; a->unit2[level][slot].p4 = ar2; a->unit2[level][slot].p3x = x3; a->unit2[level][slot].p3y = y3; a->unit2[level][slot].a2 = a3; a->unit2[level][slot].createtime2 = ma3; a->unit2[level][slot].r3 = r3; a->unit2[level][slot].p5 = ar3; a->unit2[level][slot].p4x = x4; a->unit2[level][slot].p4y = y4; a->unit2[level][slot].a3 = a4; a->unit2[level][slot].ma4 = ma4; a->unit2[level][slot].mr2 = r4; a->unit2[level][slot].p6 = ar4; a->unit2[level][slot].patu[1] = c_paturn; a->unit2[level][slot].createtime = a->now_time[level] + wait; a->unit2[level][slot].lifetime = a->now_time[level] + wait + count; a->unit2[level][slot].mx = mx; a->unit2[level][slot].my = my; }
 
 /// <summary>
-/// Stores one unit through add_points from the staging fields that add_from_template fills: m1point..m6point[n] are point
-/// n+1's x, y, angle, angle step, radius and radius step, m7point and m8point the motion, m14 the
-/// shape, m13 the colour set, xpoint the count and ypoint the wait.
+/// Stores one unit through add_points from the staging fields that add_from_template fills:
+/// m1point..m6point[n] are point n+1's x, y, angle, angle step, radius and radius step, m7point and
+/// m8point the motion, m14 the shape, m13 the colour set, xpoint the count and ypoint the wait.
 /// </summary>
 public static unsafe void add_staged_points(Ce_industry* a, int create_level) { add_points(a, a->m14, a->m1point[0], a->m2point[0], a->m3point[0], a->m4point[0], a->m5point[0], a->m6point[0], a->m1point[1], a->m2point[1], a->m3point[1], a->m4point[1], a->m5point[1], a->m6point[1], a->m1point[2], a->m2point[2], a->m3point[2], a->m4point[2], a->m5point[2], a->m6point[2], a->m1point[3], a->m2point[3], a->m3point[3], a->m4point[3], a->m5point[3], a->m6point[3], a->m7point, a->m8point, a->m13, (short)a->xpoint, (short)a->ypoint, (short)create_level); }
 
